@@ -687,19 +687,19 @@ namespace DRAREREN
         /// <summary>
         /// Translates "DO label var=start,end[,step]" into a C# for loop. The closing brace is
         /// placed at the labelled statement: a CONTINUE there is replaced by "}", otherwise "}" is
-        /// added before or after it. Tokens are split on blanks after "=" and "," become blanks, so
-        /// ln[1] is the label and ln[2..5] are var, start, end, step.
+        /// added before or after it. Tokens are split on runs of blanks after "=" and "," become
+        /// blanks, so ln[1] is the label and ln[2..5] are var, start, end, step.
         /// </summary>
         private string LINE_DO(string inputString,int index)
         {
             string sl = inputString.Replace("=", " ");
             sl = sl.Replace(",", " ");
-            string[] ln = sl.Split(new char[] { ' ' });
+            string[] ln = sl.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
             VarsInfo vi = (VarsInfo)hashOfvars[ln[2]];
             string step = "1";
-            // Exactly six tokens means an explicit step; any other count keeps step 1, so extra
-            // blanks inside the bounds shift the tokens.
+            // Exactly six tokens means an explicit step; any other count keeps step 1, so blanks
+            // inside a bound expression shift the tokens.
             if (ln.Length == 6)
             {
                 step = ln[5];
@@ -1050,7 +1050,7 @@ namespace DRAREREN
         /// </summary>
         private string Transfer(string inputString, int index)
         {
-            // Removes the blank before "(" so tests like "IF(" and "GOTO (" match, e.g. "IF (X)"
+            // Removes the blank before "(" so tests like "IF(" and "GOTO(" match, e.g. "IF (X)"
             // becomes "IF(X)".
             inputString = inputString.Replace(" (", "(");
             if (inputString.StartsWith("SUBROUTINE "))
@@ -1152,9 +1152,10 @@ namespace DRAREREN
                 return LINE_DATA(inputString, index);
             }
 
-            if (inputString.StartsWith("GOTO ("))
+            if (inputString.StartsWith("GOTO("))
             {
-                return LINE_GOTO(inputString, index);
+                // LINE_GOTO splits "GOTO (l1,l2) expr" on its blanks.
+                return LINE_GOTO(inputString.Replace("GOTO(", "GOTO ("), index);
             }
 
             // Only a bare "END" closes the routine body; "ENDIF" and other forms go to their own

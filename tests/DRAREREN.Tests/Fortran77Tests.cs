@@ -1,0 +1,75 @@
+using DRAREREN;
+using Xunit;
+
+namespace DRAREREN.Tests
+{
+    public class Fortran77Tests
+    {
+        private const string Source =
+            "C     SUMS THE ROOTS OF A\n" +
+            "      SUBROUTINE CALC(N, K, A, S)\n" +
+            "      INTEGER N, K\n" +
+            "      REAL A(10), S\n" +
+            "      S = 0.0\n" +
+            "      DO 10 I = 1, N\n" +
+            "         S = S + SQRT(A(I))\n" +
+            "   10 CONTINUE\n" +
+            "      IF (S .GT. 100.0) THEN\n" +
+            "         S = 100.0\n" +
+            "      ELSE\n" +
+            "         S = ABS(S)\n" +
+            "      ENDIF\n" +
+            "      GOTO (20, 30) K\n" +
+            "   20 S = S * 2.0\n" +
+            "      GOTO 40\n" +
+            "   30 S = S / 2.0\n" +
+            "   40 CONTINUE\n" +
+            "      CALL SHOW(S)\n" +
+            "      END\n";
+
+        [Fact]
+        public void SubroutineBecomesCSharpMethod()
+        {
+            string cs = new Fortran77_C().Execute(100, Source);
+
+            Assert.Contains("// SUMS THE ROOTS OF A", cs);
+            Assert.Contains("public void CALC(int N,int K,double[] A,double S)", cs);
+            Assert.Contains("double[] A = new double[11];", cs);
+            Assert.Contains("for(int I=1; I<=N; I++) {", cs);
+            Assert.Contains("S = S + Math.Sqrt(A[I]);", cs);
+            Assert.Contains("if(S  >  100.0)  {", cs);
+            Assert.Contains("else {", cs);
+            Assert.Contains("S = Math.Abs(S);", cs);
+            Assert.Contains("switch(K) {", cs);
+            Assert.Contains("case 20:", cs);
+            Assert.Contains("case 30:", cs);
+            Assert.Contains("break;", cs);
+            Assert.Contains("SHOW(S);", cs);
+            Assert.DoesNotContain("GOTO", cs);
+            Assert.Equal(Count(cs, '{'), Count(cs, '}'));
+        }
+
+        [Fact]
+        public void DoLoopWithStepAndNoBlanks()
+        {
+            string cs = new Fortran77_C().Execute(100,
+                "      SUBROUTINE STEP(N)\n      INTEGER N\n      DO 5 J=10,N,2\n      N = N + J\n    5 CONTINUE\n      END\n");
+            Assert.Contains("for(int J=10; J<=N; J+=2) {", cs);
+        }
+
+        [Fact]
+        public void ErrorPathsAnswerWithBang()
+        {
+            Assert.StartsWith("!", new Fortran77_C().Execute(2, Source));
+            Assert.StartsWith("!", new Fortran77_C().Execute(100, "      PROGRAM MAIN\n      END\n"));
+            Assert.StartsWith("!", new Fortran77_C().Execute(100, "C ONLY A COMMENT\n"));
+        }
+
+        private static int Count(string s, char c)
+        {
+            int n = 0;
+            foreach (char x in s) if (x == c) n++;
+            return n;
+        }
+    }
+}
