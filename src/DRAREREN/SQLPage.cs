@@ -83,8 +83,8 @@ namespace DRAREREN {
       s.AppendLine("");
       s.AppendLine("<div style=\"width:918px;padding:20px;padding-top:10px;text-align:left;font-size:12px;font-family:verdana,宋体;color:#000033;background-color:#FFFFFF;\">");
       s.AppendLine("<table width=\"918\" cellpadding=\"0\" cellspacing=\"0\" border=\"1\" bordercolor=\"#666666\" style=\"border-collapse:collapse;padding:4px;\">");
-      s.AppendLine("<form id=\"form1\" name=\"form1\" action=\""+Name+".aspx\" method=\"post\">");
-      s.AppendLine("<tr><td></td><td><a href=\""+Name+".aspx\">新建</a><input type=\"hidden\" id=\"TableOperation\" name=\"TableOperation\" value=\"<% =operation %>\"></td></tr>");
+      s.AppendLine("<form id=\"form1\" name=\"form1\" action=\""+Name+".aspx?"+Primary+"=<% =entity."+Primary+" %>\" method=\"post\">");
+      s.AppendLine("<tr><td></td><td><a href=\""+Name+".aspx\">新建</a><input type=\"hidden\" id=\"TableOperation\" name=\"Operation\" value=\"<% =operation %>\"></td></tr>");
       for(i=0;i<Count;i++) {
         if(Fields[i].Operated=="true") {
           s.AppendLine("<tr>");
@@ -93,6 +93,7 @@ namespace DRAREREN {
           s.AppendLine("</tr>");
         }
       }
+      s.AppendLine("<tr><td></td><td><input type=\"submit\" value=\"保存\"></td></tr>");
       s.AppendLine("</form>");
       s.AppendLine("</table>");
       s.AppendLine("<br>");
@@ -119,48 +120,48 @@ namespace DRAREREN {
       s.AppendLine("Dim operation As String");
       s.AppendLine("Dim entity As New Class_"+Name+"()");
       s.AppendLine("Private Sub Page_Load(ByVal sender As System.Object, ByVal e As System.EventArgs)");
-      s.AppendLine("   operation = ''");
+      s.AppendLine("   operation = \"\"");
       s.AppendLine("   entity = new Class_"+Name+"()");
       // 读取ID
       s.AppendLine("   Dim "+Primary+" As Integer");
       s.AppendLine("   "+Primary+" = 0");
-      s.AppendLine("   If (Request.QueryString[\""+Primary+"\"] <> '') then");
-      s.AppendLine("      entity."+Primary+" = CInt(Request.QueryString[\""+Primary+"\"])");
+      s.AppendLine("   If (Request.QueryString(\""+Primary+"\") <> \"\") then");
+      s.AppendLine("      entity."+Primary+" = CInt(Request.QueryString(\""+Primary+"\"))");
       s.AppendLine("   End If");
       s.AppendLine("   ' 删除信息");
-      s.AppendLine("   If(Request.QueryString[\"opr\"] <> '') Then");
-      s.AppendLine("      If(Request.QueryString[\"opr\"] = \"delete\") Then");
+      s.AppendLine("   If(Request.QueryString(\"opr\") <> \"\") Then");
+      s.AppendLine("      If(Request.QueryString(\"opr\") = \"delete\") Then");
       s.AppendLine("         entity.Delete()");
       s.AppendLine("      End If");
       s.AppendLine("   End If");
       s.AppendLine("   ' 调入数据");
       s.AppendLine("   If(entity."+Primary+" > 0) Then");
       s.AppendLine("      entity.Load()");
-      s.AppendLine("      operation=\"update\"; ");
+      s.AppendLine("      operation=\"update\"");
       s.AppendLine("   End If");
       s.AppendLine("   ' 读取提交数据");
       for(i=0;i<Count;i++) {
         if(Fields[i].Operated=="true") {
           f=(SQLField)Fields[i];
-          s.AppendLine("   If(Request.Form[\""+Fields[i].Name+"\"] <> '') Then");
+          s.AppendLine("   If(Request.Form(\""+Fields[i].Name+"\") <> \"\") Then");
           if(f.IsDigital) {
-            s.AppendLine("      entity."+Fields[i].Name+" = CInt(Request.Form[\""+Fields[i].Name+"\"]);");
+            s.AppendLine("      entity."+Fields[i].Name+" = CInt(Request.Form(\""+Fields[i].Name+"\"))");
           }
           if(f.IsFloat) {
-            s.AppendLine("      entity."+Fields[i].Name+" = CDouble(Request.Form[\""+Fields[i].Name+"\"])");
+            s.AppendLine("      entity."+Fields[i].Name+" = CDbl(Request.Form(\""+Fields[i].Name+"\"))");
           }
           if(f.IsString||f.IsText) {
-            s.AppendLine("      entity."+f.Name+" = Request.Form[\""+f.Name+"\"]");
+            s.AppendLine("      entity."+f.Name+" = Request.Form(\""+f.Name+"\")");
           }
           if(f.IsDateTime) {
-            s.AppendLine("      entity."+Fields[i].Name+" = CDateTime(Request.Form[\""+Fields[i].Name+"\"])");
+            s.AppendLine("      entity."+Fields[i].Name+" = CDate(Request.Form(\""+Fields[i].Name+"\"))");
           }
           s.AppendLine("   End If");
         }
       }
       s.AppendLine("   ' 执行修改或添加操作");
-      s.AppendLine("   If Not Request.Form[\"Operation\"] Is Nothing Then");
-      s.AppendLine("      If Request.Form[\"Operation\"] = \"update\" Then ");
+      s.AppendLine("   If Not Request.Form(\"Operation\") Is Nothing Then");
+      s.AppendLine("      If Request.Form(\"Operation\") = \"update\" Then ");
       s.AppendLine("         entity.Update()");
       s.AppendLine("      Else");
       s.AppendLine("         entity.Insert()");
@@ -183,8 +184,8 @@ namespace DRAREREN {
       s.AppendLine("");
       s.AppendLine("<div style=\"width:918px;padding:20px;padding-top:10px;text-align:left;font-size:12px;font-family:verdana,宋体;color:#000033;background-color:#FFFFFF;\">");
       s.AppendLine("<table width=\"918\" cellpadding=\"0\" cellspacing=\"0\" border=\"1\" bordercolor=\"#666666\" style=\"border-collapse:collapse;padding:4px;\">");
-      s.AppendLine("<form id=\"form1\" name=\"form1\" action=\""+Name+".aspx\" method=\"post\">");
-      s.AppendLine("<tr><td></td><td><a href=\""+Name+".aspx\">新建</a><input type=\"hidden\" id=\"TableOperation\" name=\"TableOperation\" value=\"<% =operation %>\"></td></tr>");
+      s.AppendLine("<form id=\"form1\" name=\"form1\" action=\""+Name+".aspx?"+Primary+"=<% =entity."+Primary+" %>\" method=\"post\">");
+      s.AppendLine("<tr><td></td><td><a href=\""+Name+".aspx\">新建</a><input type=\"hidden\" id=\"TableOperation\" name=\"Operation\" value=\"<% =operation %>\"></td></tr>");
       for(i=0;i<Count;i++) {
         if(Fields[i].Operated=="true") {
           s.AppendLine("<tr>");
@@ -193,6 +194,7 @@ namespace DRAREREN {
           s.AppendLine("</tr>");
         }
       }
+      s.AppendLine("<tr><td></td><td><input type=\"submit\" value=\"保存\"></td></tr>");
       s.AppendLine("</form>");
       s.AppendLine("</table>");
       s.AppendLine("<br>");

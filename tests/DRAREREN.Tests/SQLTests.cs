@@ -87,9 +87,16 @@ namespace DRAREREN.Tests
                 Assert.Contains("<td align=\"right\" valign=\"top\" >Hits：</td>", aspx);
                 Assert.Contains("<td align=\"right\" valign=\"top\" >发布时间：</td>", aspx);
                 Assert.Contains("Class_News", aspx);
+                // the form posts back to the record it shows, with the operation the script reads
+                Assert.Contains("action=\"News.aspx?ID=<% =entity.ID %>\"", aspx);
+                Assert.Contains("name=\"Operation\"", aspx);
+                Assert.Contains("<input type=\"submit\"", aspx);
             }
             Assert.Contains("entity.ID = Int32.Parse(Request.QueryString[\"ID\"].ToString());", page.ToString());
-            Assert.Contains("entity.ID = CInt(Request.QueryString[\"ID\"])", page.ToVB());
+            Assert.Contains("Request.Form[\"Operation\"]", page.ToString());
+            Assert.Contains("entity.ID = CInt(Request.QueryString(\"ID\"))", page.ToVB());
+            Assert.Contains("Request.Form(\"Operation\")", page.ToVB());
+            Assert.DoesNotContain("''", page.ToVB());
         }
 
         [Fact]
