@@ -408,9 +408,9 @@ namespace DRAREREN
 			while(ie.MoveNext())
 			{
 				Pascal_LineBlock lb = (Pascal_LineBlock)ie.Current;
-				// Depends on enum order: styles at or after BEGIN count as block openers and add
-				// one indent level.
-				if(lb.Style >= Pascal_LineStyle.BEGIN)
+				// Depends on enum order: styles after BEGIN count as block openers and add one
+				// indent level; a begin adds none, like C#'s "{".
+				if(lb.Style > Pascal_LineStyle.BEGIN)
 				{
 					band ++ ;
 				}
