@@ -186,8 +186,8 @@ namespace DRAREREN
 				if(_Panels[k].Block != null)
 				{
 					CodeFlow_Entity ce2 = new CodeFlow_Entity();
-					ce2.X = (int)(abs.X + _Panels[k].X);
-					ce2.Y = (int)(abs.Y + _Panels[k].Y);
+					ce2.X = (int)(abs.X + _Panels[k].X + _Panels[k].Block.X);
+					ce2.Y = (int)(abs.Y + _Panels[k].Y + _Panels[k].Block.Y);
 					ce2.Width = _Panels[k].Block.Width;
 					ce2.Height = _Panels[k].Block.Height;
 					ce2.Level = _Panels[k].Block.Level;
