@@ -2,8 +2,10 @@
 // named "segments" while an index is there (the program looks for it); 4.8 takes every
 // "segments*" file of its own folder for its own, so its files live in the subfolder lucene48.
 extern alias Lucene48;
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using Lucene.Net.Analysis;
 using Lucene.Net.Documents;
 using L = Lucene48::Lucene.Net.Index;
@@ -14,6 +16,21 @@ namespace Lucene.Net.Index
     {
         private string path;
         private L.IndexWriter writer;
+
+        // Lucene.Net 4.8 copies arrays of primitives with Buffer.MemoryCopy on a full framework off
+        // Windows, counting on it to copy overlapping ranges as .NET does; Mono's does not, and the
+        // terms index written is corrupt. Its Array.Copy copier is put in their place under Mono.
+        static IndexWriter()
+        {
+            if (Type.GetType("Mono.Runtime") == null) return;
+            Assembly lucene = typeof(L.IndexWriter).Assembly;
+            foreach (Type t in new Type[] { typeof(byte), typeof(sbyte), typeof(short), typeof(ushort), typeof(int), typeof(uint),
+                typeof(long), typeof(ulong), typeof(float), typeof(double), typeof(char), typeof(bool) })
+            {
+                lucene.GetType("Lucene.Net.Support.Arrays+ArrayCopier`1").MakeGenericType(t).GetField("Default", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
+                    .SetValue(null, Activator.CreateInstance(lucene.GetType("Lucene.Net.Support.Arrays+SystemArrayCopyArrayCopier`1").MakeGenericType(t), true));
+            }
+        }
 
         /// <summary>create: a new, empty index; else the one at path is added to.</summary>
         public IndexWriter(string path, Analyzer a, bool create)

@@ -122,5 +122,20 @@ namespace DRAREREN.Tests
             Assert.Equal(new[] { "Delta.cs", "Gamma.cs" }, Search("c?t"));
             Assert.Empty(Search("nowhere"));
         }
+
+        [Fact]
+        public void IndexWithManyTermsIsSearchable()
+        {
+            // Enough different words for the terms index to split its blocks.
+            Random random = new Random(1);
+            string[] words = new string[2000];
+            for (int i = 0; i < words.Length; i++)
+                for (int n = random.Next(3, 9); n > 0; n--) words[i] += (char)('a' + random.Next(26));
+            File.WriteAllText(Path.Combine(dir, "Many.cs"), string.Join(" ", words), encoder);
+            IndexMaker("Many.cs", "Alpha.cs");
+
+            Assert.Equal(new[] { "Many.cs" }, Search(words[1000]));
+            Assert.Equal(new[] { "Alpha.cs" }, Search("alpha"));
+        }
     }
 }
