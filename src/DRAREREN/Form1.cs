@@ -20,6 +20,18 @@ namespace DRAREREN
         private string PathConfig = "";
         private string PathLucene = "";
         private string LicenseString = "示范工作室 NO-LICENSE CODINGRAPZH";
+        private Encoding encoder;
+        private Hashtable indexFiles, luceneFiles, indexPaths, indexExtions;
+        private Stack<string> dumpFiles, dumpPaths;
+        private StringBuilder logInfos, logDump;
+        private List<Timer_Event> Timers;
+        private List<Timer_Password> Passwords;
+        private FileSystemWatcher[] watchers;
+        private Create_Class class_creator = new Create_Class();
+        private bool Hidden;
+        private int SourceLength;
+        private int SlideIndex;
+        private Size OriginalSize;
 
         public Form1()
         {
@@ -134,15 +146,16 @@ namespace DRAREREN
         {
             tmHistory.Enabled = true;
 
+            // ConfigLoad changes the page from Form1_Load, before the window is shown and active.
             if (tabControl1.SelectedIndex > 0 && tabControl1.SelectedIndex < 5)
             {
-                Form.ActiveForm.MaximizeBox = true;
+                this.MaximizeBox = true;
             }
             else
             {
-                Form.ActiveForm.Width = 655;
-                Form.ActiveForm.Height = 507;
-                Form.ActiveForm.MaximizeBox = false;
+                this.Width = 655;
+                this.Height = 507;
+                this.MaximizeBox = false;
                 // Page 7 resets the search position to the start each time it is shown.
                 if (tabControl1.SelectedIndex == 7)
                 {
@@ -250,7 +263,8 @@ namespace DRAREREN
             string str = "";
             IDataObject iData = Clipboard.GetDataObject();
 
-            if (iData.GetDataPresent(DataFormats.Text))
+            // Mono answers an empty clipboard with null, where Windows gives an empty data object.
+            if (iData != null && iData.GetDataPresent(DataFormats.Text))
             {
                 str = (string)iData.GetData(DataFormats.Text);
                 string str1 = str.Trim();
@@ -1053,6 +1067,41 @@ namespace DRAREREN
             else
             {
                 MessageBox.Show("请选择需要删除的提醒设置.");
+            }
+        }
+
+        private void Passwords_Load()
+        {
+            string passwordsFile = PathConfig + "/Passwords.config";
+            if (File.Exists(passwordsFile))
+            {
+                try
+                {
+                    // One password a line; blank lines and "//" comment lines are skipped.
+                    string[] pswds = File.ReadAllLines(passwordsFile, encoder);
+                    foreach (string p in pswds)
+                    {
+                        if (p.Trim() == "" || p.StartsWith("//"))
+                            continue;
+                        Timer_Password t = new Timer_Password();
+                        t.Password = p;
+                        Passwords.Add(t);
+                    }
+                }
+                catch (Exception exp)
+                {
+                    MessageBox.Show(exp.Message);
+                }
+            }
+        }
+
+        private void Passwords_Show()
+        {
+            this.vwPasswords.Items.Clear();
+            for (int i = 0; i < Passwords.Count; i++)
+            {
+                ListViewItem item = this.vwPasswords.Items.Add(Passwords[i].Password);
+                item.SubItems.Add(Passwords[i].XMD5);
             }
         }
 
