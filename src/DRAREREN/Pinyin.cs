@@ -21,9 +21,9 @@ namespace DRAREREN {
       "jie7 jin20 jing25 jiong2 jiu17 ju25 juan7 jue10 jun11 ka3 ge kai5 kan6 kang7 kao4 ke8 hai ke6 " +
       "ken4 keng2 kong4 kou4 ku7 kua5 kuai4 kuan2 kuang8 kui7 gui kui3 kun4 kuo4 la7 lai3 lan15 lang7 " +
       "lao9 lei le lei8 le lei2 leng3 li34 lia lian14 liang11 liao7 lao le liao4 lie5 lin12 ling14 " +
-      "liu11 long9 lou6 lu34 luan6 lve2 lun7 luo12 ma9 mai6 man9 mang6 mao12 me mei16 men3 meng8 mi14 " +
+      "liu11 long9 lou6 lu20 lv14 luan6 lve2 lun7 luo12 ma9 mai6 man9 mang6 mao12 me mei16 men3 meng8 mi14 " +
       "mian9 miao8 mie2 min6 ming6 miu mo17 mou3 mu15 na7 nai5 nan3 nang nao5 ne nei2 nen neng ni11 " +
-      "nian7 niang2 niao2 nie7 nin ning6 niu4 nong4 nu4 nuan nve2 nuo4 o ou7 pa6 pai6 pan8 pang5 pao7 " +
+      "nian7 niang2 niao2 nie7 nin ning6 niu4 nong4 nu3 nv nuan nve2 nuo4 o ou7 pa6 pai6 pan8 pang5 pao7 " +
       "pei9 pen2 peng14 pi17 pian4 piao4 pie2 pin5 ping9 po8 pou pu7 bu pu7 qi36 qia3 qian22 qiang8 " +
       "qiao15 qie jia qie3 qin11 qing13 qiong2 qiu8 qu13 quan11 que gui que6 qun2 ran4 rang5 rao3 re2 " +
       "ren10 reng2 ri rong10 rou3 ru10 ruan2 rui3 run2 ruo2 sa3 sai4 san4 sang3 sao4 se3 sen seng sha9 " +

@@ -76,6 +76,12 @@ namespace DRAREREN.Tests
         }
 
         [Fact]
+        public void PinyinWritesUmlautAsV()
+        {
+            Assert.Equal("nv lv nu lu", Pinyin.Convert("女 绿 努 路"));
+        }
+
+        [Fact]
         public void UbbBecomesHtml()
         {
             Assert.Equal("<b>B<i>I</i></b><u>U</u> <a href=\"http://a/\">http://a/</a> <a href=\"http://b/\">site</a> " +
