@@ -732,14 +732,8 @@ namespace DRAREREN
                     field.Datatype = "Stack<" + field.Datatype + ">";
             }
             field.Name = txtFieldName.Text;
-            if (checkBox1.Checked)
-            {
-                field.MethodGet = true;
-            }
-            if (checkBox2.Checked)
-            {
-                field.MethodSet = true;
-            }
+            field.MethodGet = checkBox1.Checked;
+            field.MethodSet = checkBox2.Checked;
             if (checkBox3.Checked)
             {
                 field.MethodIndex = true;

@@ -168,6 +168,25 @@ namespace DRAREREN.Tests
         }
 
         [Fact]
+        public void ClassPageWritesNoSetterWhenSetIsUnchecked()
+        {
+            using (Window w = Window.Start())
+            {
+                w.Click("mnWelcomeClass");
+                w.Get<TextBox>("txtClassName").Text = "Person";
+                w.Get<ComboBox>("cbClassDatatype").SelectedIndex = 7;
+                w.Get<TextBox>("txtFieldName").Text = "Age";
+                w.Get<CheckBox>("checkBox2").Checked = false;
+                w.Click("btClassFieldAdd");
+                Assert.Equal("No", w.Get<ListView>("vwFields").Items[0].SubItems[5].Text);
+                w.Click("btClassCreate");
+                string code = w.Get<TextBox>("txtResult").Text;
+                Assert.Contains("get { return _Age; }", code);
+                Assert.DoesNotContain("set {", code);
+            }
+        }
+
+        [Fact]
         public void FlowPageStopsAtTheLicenceAndZoomsAndSavesThePicture()
         {
             using (Window w = Window.Start())
