@@ -901,8 +901,9 @@ namespace DRAREREN
 
         /// <summary>
         /// Computed GOTO "GOTO (l1,l2,...) expr" becomes a switch on expr. Each target line gets
-        /// "case n:" in front, the last GOTO before the last target marks the common exit, which
-        /// gets "}", and that GOTO becomes break in all lines between.
+        /// "case k:" in front, k being its label's place in the list (from 1); the last GOTO before
+        /// the last target marks the common exit, which gets "}", and that GOTO becomes break in
+        /// all lines between.
         /// </summary>
         private string LINE_GOTO(string inputString, int index)
         {
@@ -916,12 +917,13 @@ namespace DRAREREN
             }
             ret = "switch(" + ln[2] + ") {";
             string[] nums = ln[1].Replace("(", "").Replace(")", "").Split(new char[] { ',' });
-            foreach (string num in nums)
+            for (int k = 0; k < nums.Length; k++)
             {
+                string num = nums[k];
                 LabelInfo number = (LabelInfo)hashOflabels[int.Parse(num)];
                 if (number != null)
                 {
-                    this.BufferSet(number.Line, "case " + num + ":\r\n   " + this.BufferGet(number.Line));
+                    this.BufferSet(number.Line, "case " + (k + 1) + ":\r\n   " + this.BufferGet(number.Line));
                 }
                 else
                 {

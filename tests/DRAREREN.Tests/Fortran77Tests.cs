@@ -41,8 +41,8 @@ namespace DRAREREN.Tests
             Assert.Contains("else {", cs);
             Assert.Contains("S = Math.Abs(S);", cs);
             Assert.Contains("switch(K) {", cs);
-            Assert.Contains("case 20:", cs);
-            Assert.Contains("case 30:", cs);
+            Assert.Matches(@"case 1:\s+S = S \* 2\.0;", cs);
+            Assert.Matches(@"case 2:\s+S = S / 2\.0;", cs);
             Assert.Contains("break;", cs);
             Assert.Contains("SHOW(S);", cs);
             Assert.DoesNotContain("GOTO", cs);
