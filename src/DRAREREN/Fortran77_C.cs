@@ -301,7 +301,7 @@ namespace DRAREREN
         /// <summary>
         /// Builds a C# declaration. Each bound is the upper bound plus one, e.g. upper bound 9
         /// gives size 10 and "N" gives "N+1", so Fortran 1-based indices stay in range; the lower
-        /// bound is ignored.
+        /// bound is ignored. An argument is declared in the signature only, so it gets none here.
         /// </summary>
         private string VarDeclare(string dim)
         {
@@ -310,7 +310,7 @@ namespace DRAREREN
             string[] lcols = dim.Split(new char[] { ' ' });
             name = lcols[0];
             VarsInfo var = (VarsInfo)hashOfvars[name];
-            if (var != null)
+            if ((var != null) && (!var.IsParams))
             {
                 if (var.Array == "yes")
                 {
@@ -751,11 +751,13 @@ namespace DRAREREN
             }
             else
             {
+                // A counter declared in the method signature or by a type statement keeps that
+                // declaration, so no "int" is emitted for it; any other counter gets a local
+                // "int" in each of its loops.
+                bool declared = vi.Declared && !vi.LoopDeclared;
+                vi.LoopDeclared = !declared;
                 vi.Declared = true;
-                // A dummy argument used as the counter is already declared in the method
-                // signature, so no "int" is emitted for it; every other counter gets a local
-                // "int", even when it was declared as a double.
-                if (vi.IsParams)
+                if (declared)
                 {
                     string ret = "";
                     if (step == "1")
@@ -902,8 +904,8 @@ namespace DRAREREN
         /// <summary>
         /// Computed GOTO "GOTO (l1,l2,...) expr" becomes a switch on expr. Each target line gets
         /// "case k:" in front, k being its label's place in the list (from 1); the last GOTO before
-        /// the last target marks the common exit, which gets "}", and that GOTO becomes break in
-        /// all lines between.
+        /// the last target marks the common exit, which gets "break;" for the last case and "}",
+        /// and that GOTO becomes break in all lines between.
         /// </summary>
         private string LINE_GOTO(string inputString, int index)
         {
@@ -953,7 +955,7 @@ namespace DRAREREN
                     LabelInfo gotoLabel = (LabelInfo)hashOflabels[int.Parse(gotoLine[1])];
                     if (gotoLabel != null)
                     {
-                        this.BufferSet(gotoLabel.Line, "}");
+                        this.BufferSet(gotoLabel.Line, "break;\r\n}");
                         for (int i = index; i < gotoLabel.Line; i++)
                         {
                             this.BufferSet(i, this.BufferGet(i).Replace("GOTO " + gotoLine[1], "break;"));

@@ -24,7 +24,7 @@ namespace DRAREREN
     }
 
     /// <summary>
-    /// 变量:Type为空表示标识符没有类型;数组时Array为"yes",ArrayNumbers每行为[下界,上界]
+    /// 变量:Type为空表示标识符没有类型;数组时Array为"yes",ArrayNumbers每行为[下界,上界];LoopDeclared表示只由DO循环的for声明
     /// </summary>
     public class VarsInfo
     {
@@ -35,6 +35,7 @@ namespace DRAREREN
         public string[,] ArrayNumbers = new string[5, 2];
         public bool Declared = false;
         public bool IsParams = false;
+        public bool LoopDeclared = false;
     }
 
     /// <summary>

@@ -1,3 +1,5 @@
+using System.CodeDom.Compiler;
+using System.Linq;
 using DRAREREN;
 using Xunit;
 
@@ -8,7 +10,7 @@ namespace DRAREREN.Tests
         private const string Source =
             "C     SUMS THE ROOTS OF A\n" +
             "      SUBROUTINE CALC(N, K, A, S)\n" +
-            "      INTEGER N, K\n" +
+            "      INTEGER N, K, I\n" +
             "      REAL A(10), S\n" +
             "      S = 0.0\n" +
             "      DO 10 I = 1, N\n" +
@@ -34,8 +36,7 @@ namespace DRAREREN.Tests
 
             Assert.Contains("// SUMS THE ROOTS OF A", cs);
             Assert.Contains("public void CALC(int N,int K,double[] A,double S)", cs);
-            Assert.Contains("double[] A = new double[11];", cs);
-            Assert.Contains("for(int I=1; I<=N; I++) {", cs);
+            Assert.Contains("for(I=1; I<=N; I++) {", cs);
             Assert.Contains("S = S + Math.Sqrt(A[I]);", cs);
             Assert.Contains("if(S  >  100.0)  {", cs);
             Assert.Contains("else {", cs);
@@ -47,6 +48,11 @@ namespace DRAREREN.Tests
             Assert.Contains("SHOW(S);", cs);
             Assert.DoesNotContain("GOTO", cs);
             Assert.Equal(Count(cs, '{'), Count(cs, '}'));
+
+            // arguments and the declared counter are declared once; the switch's last case ends with break
+            string unit = "using System;\npublic class Calc {\nvoid SHOW(double s) { }\n" + cs + "\n}\n";
+            CompilerResults cr = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters(), unit);
+            Assert.Empty(cr.Errors.Cast<CompilerError>().Where(e => !e.IsWarning).Select(e => e.ToString()));
         }
 
         [Fact]
