@@ -197,7 +197,7 @@ namespace DRAREREN
                     s.AppendLine("                if(Index>=0 && Index<MAX_OF_"+Fields[m].Name.ToUpper()+") ");
                     s.AppendLine("                    return _"+Fields[m].Name+"[Index]; ");
                     s.AppendLine("                else ");
-                    s.AppendLine("                    return null; ");
+                    s.AppendLine("                    return default("+Fields[m].Datatype+"); ");
                     s.AppendLine("            }");
                   }
                   s.AppendLine("        }");

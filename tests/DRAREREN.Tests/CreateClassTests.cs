@@ -1,3 +1,5 @@
+using System.CodeDom.Compiler;
+using System.Linq;
 using System.Windows.Forms;
 using DRAREREN;
 using Xunit;
@@ -32,6 +34,19 @@ namespace DRAREREN.Tests
             Assert.Contains("get { return _Age; }", code);
             Assert.Contains("/// GET,SET of Age", code);
             Assert.Contains("public string[,] Names", code);
+        }
+
+        [Fact]
+        public void IndexerOfAnIntArrayCompiles()
+        {
+            Create_Class cc = new Create_Class();
+            cc.Text2Class("#Scores\r\nint[10] Points\r\n");
+            cc[0].MethodIndex = true;
+            string code = cc.CodeOfSharp();
+
+            Assert.Contains("public int this[int Index]", code);
+            CompilerResults cr = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters(), code);
+            Assert.Empty(cr.Errors.Cast<CompilerError>().Where(e => !e.IsWarning).Select(e => e.ToString()));
         }
 
         [Fact]
