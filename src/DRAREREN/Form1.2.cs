@@ -128,10 +128,9 @@ namespace DRAREREN
                                     // token holds only digits or '@', that token and the one
                                     // character after it are removed, so "10 x = 1" becomes "x =
                                     // 1". A line that starts with a space has an empty first
-                                    // token, which also matches, so exactly one leading space is
-                                    // dropped. A line that is nothing but the number becomes
-                                    // empty.
-                                    if (num == sub[0]) sst[i] = num.Length < sst[i].Length ? sst[i].Substring(num.Length + 1) : "";
+                                    // token, which is no number, so it keeps its indent. A line
+                                    // that is nothing but the number becomes empty.
+                                    if (num != "" && num == sub[0]) sst[i] = num.Length < sst[i].Length ? sst[i].Substring(num.Length + 1) : "";
                                 }
                             }
                             StringBuilder sb = new StringBuilder();
