@@ -688,9 +688,9 @@ namespace DRAREREN
         {
             if (label13.Text.StartsWith("CREATE") || label13.Text.StartsWith("DELETE") || label13.Text.StartsWith("RENAME"))
             {
-                // label13 holds the 6-character action, a space, then the path, so Substring(6)
-                // keeps a leading space. The folder is everything before the last backslash.
-                string path = label13.Text.Substring(6);
+                // label13 holds the 6-character action, a space, then the path, so the path starts
+                // at index 7. The folder is everything before the last backslash.
+                string path = label13.Text.Substring(7);
                 string folder = path.Substring(0, path.LastIndexOf("\\"));
                 if (Directory.Exists(folder))
                 {

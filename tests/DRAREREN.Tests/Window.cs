@@ -74,6 +74,18 @@ namespace DRAREREN.Tests
             }
         }
 
+        // The explorer the program calls, on PATH as the start command puts the stand-in there; it
+        // writes the arguments it was given to the file whose path this returns.
+        public static string ExplorerSpy()
+        {
+            string bin = Path.Combine(Disk, "bin"), args = Path.Combine(Disk, "args");
+            Directory.CreateDirectory(bin);
+            System.IO.File.WriteAllText(Path.Combine(bin, "explorer.exe"), "#!/bin/sh\necho \"$*\" > " + args + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "explorer.exe")).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
+            return args;
+        }
+
         public T Get<T>(string name)
         {
             return (T)Field(name).GetValue(Form);

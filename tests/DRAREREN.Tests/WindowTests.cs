@@ -248,6 +248,15 @@ namespace DRAREREN.Tests
                 Assert.Equal(new[] { "DELETE renamed.txt", "CREATE renamed.txt", "DELETE watched.txt", "CREATE watched.txt" }, events().OrderBy(e => e.Contains("watched")));
                 Assert.Equal("DELETE renamed.txt", events()[0]);
                 Assert.Equal("CREATE watched.txt", events()[3]);
+
+                // a double-click on a row's detail line shows the file in Explorer
+                string args = Window.ExplorerSpy();
+                ListViewItem created = logs.Items[3];
+                created.Selected = true;
+                w.Raise("label13", "OnMouseDoubleClick");
+                Assert.True(w.Until(() => File.Exists(args)), string.Join(", ", w.Messages));
+                // Mono splits a process's arguments as a shell does: a backslash only escapes what follows.
+                Assert.Equal("/select," + created.SubItems[2].Text.Replace("\\", ""), File.ReadAllText(args).Trim());
             }
             string[] log = File.ReadAllLines(Window.Setting + "/Monitor.config", GB2312);
             Assert.Equal(4, log.Length);
@@ -300,12 +309,7 @@ namespace DRAREREN.Tests
                 Assert.Equal(3, results.Items.Count);
                 Assert.StartsWith("没有[nowhere]搜索结果!", (string)results.Items[0]);
 
-                // The explorer the program calls, on PATH as the start command puts the stand-in there.
-                string bin = Path.Combine(Window.Disk, "bin"), args = Path.Combine(Window.Disk, "args");
-                Directory.CreateDirectory(bin);
-                File.WriteAllText(Path.Combine(bin, "explorer.exe"), "#!/bin/sh\necho \"$*\" > " + args + "\n");
-                Process.Start("chmod", "+x " + Path.Combine(bin, "explorer.exe")).WaitForExit();
-                Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
+                string args = Window.ExplorerSpy();
                 search("lucene");
                 results.SelectedIndex = 1;
                 w.Raise("listBox1", "OnMouseDoubleClick");
