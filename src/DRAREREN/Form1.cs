@@ -1023,14 +1023,15 @@ namespace DRAREREN
         {
             for (int i = 0; i < Timers.Count; i++)
             {
-                // At most one reminder fires per tick. The list is saved afterwards, since Arrived
-                // may update the entry.
+                // At most one reminder fires per tick. The list is saved and shown again afterwards,
+                // since Arrived may update the entry.
                 if (Timers[i].Arrived())
                 {
                     Form f = new Form2();
                     f.Text = Timers[i].Event;
                     f.Show();
                     Timers_Save();
+                    Timers_Show();
                     return;
                 }
             }

@@ -347,6 +347,8 @@ namespace DRAREREN.Tests
                 string[] kept = File.ReadAllLines(Window.Setting + "/Timers.config", GB2312);
                 Assert.EndsWith("done meeting_now", kept[0]);
                 Assert.True(DateTime.Parse(kept[1].Substring(0, 16).Replace("_", " ")) > DateTime.Now);
+                Assert.Equal(new[] { "done", "day" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+                Assert.Equal(kept[1].Substring(0, 16).Replace("_", " "), list.Items[1].Text);
 
                 list.Items[0].Selected = true;
                 w.Answer = DialogResult.Yes;
