@@ -104,6 +104,12 @@ namespace DRAREREN.Tests
                     w.Click("mnTranslateSource");
                 }
                 Assert.Equal(TextTransfer.Text2MD5(source.Text), TransferOf(w, "mnSourceMD5"));
+
+                // line numbers go, an unnumbered line keeps its indent
+                w.Click("mnTranslateSource");
+                source.Text = "1 int a;\r\n    int b;\r\n";
+                source.SelectAll();
+                Assert.Equal("int a;\n    int b;\n", TransferOf(w, "mnSourceRemoveSpace").Replace("\r", ""));
                 Assert.Empty(w.Messages);
             }
         }
