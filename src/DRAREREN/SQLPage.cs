@@ -89,7 +89,7 @@ namespace DRAREREN {
         if(Fields[i].Operated=="true") {
           s.AppendLine("<tr>");
           s.AppendLine("<td align=\"right\" valign=\"top\" >"+Fields[i].Title+"：</td>");
-          s.AppendLine("<td><input type=\"text\" id=\""+Fields[i].Name+"\" name=\""+Fields[i].Name+"\" value=\"<% =entity."+Fields[i].Name+".ToString() %>\"></td>");
+          s.AppendLine("<td><input type=\"text\" id=\""+Fields[i].Name+"\" name=\""+Fields[i].Name+"\" value=\"<% =HttpUtility.HtmlEncode(entity."+Fields[i].Name+".ToString()) %>\"></td>");
           s.AppendLine("</tr>");
         }
       }
@@ -190,7 +190,7 @@ namespace DRAREREN {
         if(Fields[i].Operated=="true") {
           s.AppendLine("<tr>");
           s.AppendLine("<td align=\"right\" valign=\"top\" >"+Fields[i].Title+"：</td>");
-          s.AppendLine("<td><input type=\"text\" id=\""+Fields[i].Name+"\" name=\""+Fields[i].Name+"\" value=\"<% =entity."+Fields[i].Name+" %>\"></td>");
+          s.AppendLine("<td><input type=\"text\" id=\""+Fields[i].Name+"\" name=\""+Fields[i].Name+"\" value=\"<% =HttpUtility.HtmlEncode(CStr(entity."+Fields[i].Name+")) %>\"></td>");
           s.AppendLine("</tr>");
         }
       }

@@ -49,8 +49,10 @@ namespace DRAREREN.Tests
             // the page's server script and its <% = %> expressions, as ASP.NET would compile them
             string script = Regex.Match(aspx, "runat=\"server\">(.*?)</script>", RegexOptions.Singleline).Groups[1].Value;
             string shown = string.Join(", ", Regex.Matches(aspx, "<% =(.*?) %>").Cast<Match>().Select(m => m.Groups[1].Value));
-            string pageClass = "using System;\nusing MySpace.Entity;\npublic class NewsPage : System.Web.UI.Page {\n" + script +
-                "\npublic object[] Shown() { return new object[] { " + shown + " }; }\n}\n";
+            string values = string.Join(", ", Regex.Matches(aspx, "value=\"<% =(.*?) %>\"").Cast<Match>().Select(m => m.Groups[1].Value));
+            string pageClass = "using System;\nusing System.Web;\nusing MySpace.Entity;\npublic class NewsPage : System.Web.UI.Page {\n" + script +
+                "\npublic object[] Shown() { return new object[] { " + shown + " }; }\n" +
+                "public object[] Values() { return new object[] { " + values + " }; }\n}\n";
 
             CompilerParameters cp = new CompilerParameters(new[] { "System.dll", "System.Data.dll", "System.Configuration.dll", "System.Web.dll" });
             CompilerResults cr = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(cp, entity.ToString(), pageClass);
@@ -66,6 +68,12 @@ namespace DRAREREN.Tests
                 Assert.NotNull(t.GetMethod(m, Type.EmptyTypes));
             // the page shows entity.Title.ToString() before anything is loaded
             Assert.Equal("", t.GetProperty("Title").GetValue(Activator.CreateInstance(t)));
+            // a stored title with markup goes back into the form's value attribute encoded
+            object newsPage = Activator.CreateInstance(cr.CompiledAssembly.GetType("NewsPage"));
+            object news = Activator.CreateInstance(t);
+            t.GetProperty("Title").SetValue(news, "<b>\"x\"</b>");
+            newsPage.GetType().GetField("entity").SetValue(newsPage, news);
+            Assert.Contains("&lt;b&gt;&quot;x&quot;&lt;/b&gt;", (object[])newsPage.GetType().GetMethod("Values").Invoke(newsPage, null));
             string code = entity.ToString();
             foreach (string p in new[] { "Insert", "Update", "Delete", "Load", "Top" })
                 Assert.Contains("Procedure(\"News_" + p + "\")", code);
@@ -97,6 +105,7 @@ namespace DRAREREN.Tests
             Assert.Contains("entity.ID = CInt(Request.QueryString(\"ID\"))", page.ToVB());
             Assert.Contains("Request.Form(\"Operation\")", page.ToVB());
             Assert.DoesNotContain("''", page.ToVB());
+            Assert.Contains("value=\"<% =HttpUtility.HtmlEncode(CStr(entity.Title)) %>\"", page.ToVB());
         }
 
         [Fact]
