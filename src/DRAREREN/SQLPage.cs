@@ -112,6 +112,12 @@ namespace DRAREREN {
       SQLField f;
       string result;
       StringBuilder s=new StringBuilder();
+      if(Name=="") {
+        return "没有定义数据库表！";
+      }
+      if(Count==0) {
+        return "数据库表没有字段！";
+      }
       s.AppendLine("<!--数据库表"+Name+"的数据输入,删除,修改页面"+Name+".aspx-->");
       s.AppendLine("<%@ Page Language=\"VB\" AutoEventWireup=\"true\" %>");
       s.AppendLine("<%@ Import Namespace=\"MySpace.Entity\" %>");

@@ -139,6 +139,7 @@ namespace DRAREREN.Tests
                 entity.Execute(sql);
                 string message = page.Name == "" ? "没有定义数据库表！" : "数据库表没有字段！";
                 Assert.Equal(message, page.ToString());
+                Assert.Equal(message, page.ToVB());
                 Assert.Equal(message, sp.ToString());
                 Assert.Equal(message, entity.ToString());
             }
