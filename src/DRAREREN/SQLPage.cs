@@ -45,7 +45,8 @@ namespace DRAREREN {
       for(i=0;i<Count;i++) {
         if(Fields[i].Operated=="true") {
           f=(SQLField)Fields[i];
-          s.AppendLine("   if(Request.Form[\""+Fields[i].Name+"\"] != null) {");
+          // 数字和日期字段空着提交时不转换
+          s.AppendLine("   if(Request.Form[\""+Fields[i].Name+"\"] != null"+(f.IsString||f.IsText ? "" : " && Request.Form[\""+Fields[i].Name+"\"] != \"\"")+") {");
           if(f.IsDigital) {
             s.AppendLine("      entity."+Fields[i].Name+" = Int32.Parse(Request.Form[\""+Fields[i].Name+"\"].ToString());");
           }

@@ -102,6 +102,9 @@ namespace DRAREREN.Tests
             }
             Assert.Contains("entity.ID = Int32.Parse(Request.QueryString[\"ID\"].ToString());", page.ToString());
             Assert.Contains("Request.Form[\"Operation\"]", page.ToString());
+            // a number left empty is not parsed; an emptied text is saved
+            Assert.Contains("if(Request.Form[\"Hits\"] != null && Request.Form[\"Hits\"] != \"\") {", page.ToString());
+            Assert.Contains("if(Request.Form[\"Title\"] != null) {", page.ToString());
             Assert.Contains("entity.ID = CInt(Request.QueryString(\"ID\"))", page.ToVB());
             Assert.Contains("Request.Form(\"Operation\")", page.ToVB());
             Assert.DoesNotContain("''", page.ToVB());
