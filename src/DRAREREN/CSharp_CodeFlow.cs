@@ -19,11 +19,11 @@ namespace DRAREREN
         private static string _Regionmark = "#";
 
         /// <summary>
-        /// Greedy patterns: on one line, text from the first quote to the last quote is taken as
-        /// one literal.
+        /// Each literal runs from its quote to the next quote that no backslash escapes, so two
+        /// literals on one line stay two, with the code between them left as code.
         /// </summary>
-        private static string _Regstr_String = "\"(.*)\"";
-        private static string _Regstr_Char = "'(.*)'";
+        private static string _Regstr_String = "\"(\\\\.|[^\"\\\\])*\"";
+        private static string _Regstr_Char = "'(\\\\.|[^'\\\\])*'";
 
         private static string _Keywords = ",start_diagram,end_diagram,if,else,elseif,for,foreach,do,while,switch,case,default,try,catch,finally,break,continue,return,{,},using,";
         private static string _Keywords_CSharp = ",if,else,elseif,for,foreach,do,while,switch,case,default,try,catch,finally,break,continue,return,{,},using,";
@@ -128,11 +128,14 @@ namespace DRAREREN
                         continue;
                     }
 
-                    if (text.Contains(_Linemark))
+                    // The comment starts at the first "//" outside string and char literals, so
+                    // an address in a literal stays in the code.
+                    int mark = Regex.Replace(text, _Regstr_String + "|" + _Regstr_Char, m => new string(' ', m.Length)).IndexOf(_Linemark);
+                    if (mark >= 0)
                     {
                         // 2. xxx // xxxxx
-                        string end = text.Substring(text.LastIndexOf(_Linemark));
-                        string code = text.Substring(0, text.LastIndexOf(_Linemark));
+                        string end = text.Substring(mark);
+                        string code = text.Substring(0, mark);
 
                         bld.AppendLine(end);
                         bld.AppendLine(code);
@@ -592,7 +595,9 @@ namespace DRAREREN
                         if (xOld.Style == CSharp_LineStyle.IF ||
                             xOld.Style == CSharp_LineStyle.ELSEIF ||
                             xOld.Style == CSharp_LineStyle.ELSE ||
-                            xOld.Style == CSharp_LineStyle.FOR
+                            xOld.Style == CSharp_LineStyle.FOR ||
+                            xOld.Style == CSharp_LineStyle.FOREACH ||
+                            xOld.Style == CSharp_LineStyle.WHILE
                             )
                         {
                             xOld.LinesFollowed = 1;
@@ -903,7 +908,8 @@ namespace DRAREREN
                             currentnode = ptr.Parent;
                             // Collapses to "ASSIGN" only when the line above has the same line
                             // number minus one, so an unbraced body line directly after if, else
-                            // if, else or for marks that header as closed after one statement.
+                            // if, else, for, foreach or while marks that header as closed after one
+                            // statement.
                             break;
                         }
                         ptr = ptr.Parent;
@@ -996,12 +1002,13 @@ namespace DRAREREN
                     else
                     {
                         // The range goes one line past the end, because a do block's closing while
-                        // line can sit just after the recorded end.
-                        for (int j = nbegin; j <= nend + 1; j++)
+                        // line can sit just after the recorded end. The search runs from the end and
+                        // takes a while line ending in ";", so a while loop in the body is passed over.
+                        for (int j = nend + 1; j >= nbegin; j--)
                         {
                             if (this._Line_IsValid(j))
                             {
-                                if (this._SourceLines[j].Trim().ToLower().StartsWith("while"))
+                                if (this._SourceLines[j].Trim().ToLower().StartsWith("while") && this._SourceLines[j].Trim().EndsWith(";"))
                                 {
                                     blockClass.Text = "do " + this._SourceLines[j].Trim();
                                     break;

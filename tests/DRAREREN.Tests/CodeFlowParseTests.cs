@@ -89,6 +89,22 @@ namespace DRAREREN.Tests
         }
 
         [Fact]
+        public void CSharpLiteralsAndInnerLoopsKeepTheirPlace()
+        {
+            string published;
+            TreeView tree;
+            List<CodeFlow_Block> blocks = Parse("c#",
+                "string url = \"http://example.com/a\";\nif (s == \"a\") msg = \"b\";\n" +
+                "do\n{\n    while (n > 5)\n        n--;\n    total++;\n}\nwhile (total < 10);\nreturn url;\n",
+                out published, out tree);
+
+            Assert.Equal("0START 1ASSIGN 1IF 2ASSIGN 1DO 2WHILE 3ASSIGN 2ASSIGN 1RETURN 0STOP", Outline(blocks));
+            Assert.Equal("string url = \"http://example.com/a\";\n", blocks[1].Text.Replace("\r", ""));
+            Assert.Equal("if (s == \"a\")", Named(blocks, "IF").Text);
+            Assert.Equal("do while (total < 10);", Named(blocks, "DO").Text);
+        }
+
+        [Fact]
         public void PascalProcedureBecomesBlockTree()
         {
             string published;
