@@ -95,8 +95,10 @@ namespace DRAREREN
 		private string				_Publish_Space		=	"   ";
 		private int					_Publish_Space_Length	=	3;
 		/* control statics */
-		private static string		_Regstr_String		=	"\"(.*)\"";
-		private static string		_Regstr_Char		=	"'(.*)'";
+		// Lazy: a literal ends at its next quote, so two literals on one line stay two, and
+		// a doubled quote ('it''s') gives two literals side by side.
+		private static string		_Regstr_String		=	"\"(.*?)\"";
+		private static string		_Regstr_Char		=	"'(.*?)'";
 		/// <summary>
 		/// Keyword lists are wrapped in commas so a lookup of "," + word + "," matches whole words
 		/// only.
@@ -155,11 +157,12 @@ namespace DRAREREN
 		private string _Pascal_UnCSharp(string statement)
 		{
 			// "case " is replaced before "switch " becomes "case ", otherwise the new "case " text
-			// would be rewritten as well.
-			statement = statement.Replace("case ","when\n");
-			statement = statement.Replace("switch ","case ");
-			statement = statement.Replace("catch","except");
-			statement = statement.Replace("default:","else");
+			// would be rewritten as well. Only the keyword that starts the line is replaced, so
+			// identifiers and strings further on keep these letters.
+			statement = Regex.Replace(statement,"^case ","when\n");
+			statement = Regex.Replace(statement,"^switch ","case ");
+			statement = Regex.Replace(statement,"^catch","except");
+			statement = Regex.Replace(statement,"^default:","else");
 			return statement;
 		}
 		public string RemoveMarks(string src)
@@ -174,6 +177,9 @@ namespace DRAREREN
 				line = line.Replace("\t", " ");
 				line = line.Replace("\r", "");
 				string line2 = line.Replace(" ", "").ToLower();
+				// The line with its literals blanked: a comment starts at the first "//" outside
+				// them, so an address in a literal stays in the code.
+				string bare = Regex.Replace(line, _Regstr_String + "|" + _Regstr_Char, m => new string(' ', m.Length));
 				// Lines blank once spaces are dropped become empty lines, so line positions still
 				// match the input.
 				if (line2.Length < 1)
@@ -207,10 +213,10 @@ namespace DRAREREN
 						sb.AppendLine(line.Substring(line.LastIndexOf(_Blockmark_Begin)));
 						sb.AppendLine(line.Substring(0,line.LastIndexOf(_Blockmark_Begin)));
 					}
-					else if (line.Contains(_Linemark))
+					else if (bare.Contains(_Linemark))
 					{
-						sb.AppendLine(line.Substring(line.LastIndexOf(_Linemark)));
-						sb.AppendLine(line.Substring(0, line.LastIndexOf(_Linemark)));
+						sb.AppendLine(line.Substring(bare.IndexOf(_Linemark)));
+						sb.AppendLine(line.Substring(0, bare.IndexOf(_Linemark)));
 					}
 					else
 					{
@@ -653,12 +659,12 @@ namespace DRAREREN
 							else
 							{
 								Pascal_LineBlock last =  stack.Peek();
-								// A statement on the very next line after an if, else or for
-								// without begin is that header's single-line body; marking
+								// A statement on the very next line after an if, else, for, while
+								// or with without begin is that header's single-line body; marking
 								// LinesFollowed = 1 lets the stack unwind past it.
 								if(lb.LineNumber == last.LineNumber+1 && lb.Style != Pascal_LineStyle.BEGIN)
 								{
-									if(last.Style == Pascal_LineStyle.IF || last.Style == Pascal_LineStyle.ELSEIF || last.Style == Pascal_LineStyle.ELSE || last.Style == Pascal_LineStyle.FOR)
+									if(last.Style == Pascal_LineStyle.IF || last.Style == Pascal_LineStyle.ELSEIF || last.Style == Pascal_LineStyle.ELSE || last.Style == Pascal_LineStyle.FOR || last.Style == Pascal_LineStyle.WHILE || last.Style == Pascal_LineStyle.WITH)
 									{
 										last.LinesFollowed = 1;
 									}
@@ -1024,18 +1030,19 @@ namespace DRAREREN
 								break;
 							}
 						}
-						// Removes every "do" and "then" in the text, including ones inside
-						// identifiers or strings.
-						cf.Text= cf.Text.Replace("do","");
-						cf.Text= cf.Text.Replace("then","");
+						// Removes the "do" or "then" that ends a header line; the same letters
+						// inside identifiers or strings stay.
+						cf.Text= Regex.Replace(cf.Text,"\\bdo$","");
+						cf.Text= Regex.Replace(cf.Text,"\\bthen$","");
 						cf.Text = _Pascal_UnCSharp(cf.Text);
 					}
 					else
 					{
-						for(int i = a;i <= b;i++)
+						for(int i = b;i >= a;i--)
 						{
 							// Repeat blocks are labelled from their until line, as the condition
-							// lives there.
+							// lives there; the search runs from the end, so the repeat's own until
+							// is found before that of a repeat in its body.
 							if(_Line_IsValid(i) && _SourceLines[i].Trim().ToLower().StartsWith("until"))
 							{
 								cf.Text = "repeat "+_SourceLines[i].Trim();

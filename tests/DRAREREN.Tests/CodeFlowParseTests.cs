@@ -123,6 +123,24 @@ namespace DRAREREN.Tests
         }
 
         [Fact]
+        public void PascalLiteralsWordsAndInnerLoopsKeepTheirPlace()
+        {
+            string published;
+            TreeView tree;
+            List<CodeFlow_Block> blocks = Parse("pascal",
+                "url := 'http://example.com/a';\nif s = 'a' then msg := 'b';\n" +
+                "while not (done or catched) do\n  done := true;\n" +
+                "repeat\n  repeat\n    a := a + 1;\n  until a > 2;\nuntil a > 5;\n",
+                out published, out tree);
+
+            Assert.Equal("0START 1ASSIGN 1IF 2ASSIGN 1WHILE 2ASSIGN 1DOWHILE 2DOWHILE 3ASSIGN 0STOP", Outline(blocks));
+            Assert.Equal("url := 'http://example.com/a';\n", blocks[1].Text.Replace("\r", ""));
+            Assert.Equal("if s = 'a' ", Named(blocks, "IF").Text);
+            Assert.Equal("while not (done or catched) ", Named(blocks, "WHILE").Text);
+            Assert.Equal("repeat until a > 5;", Named(blocks, "DOWHILE").Text);
+        }
+
+        [Fact]
         public void PascalBeginBodyIsOneLevelUnderItsHeader()
         {
             string published;
