@@ -168,6 +168,8 @@ namespace DRAREREN
 		}
 		public void Paint(Graphics g,int x,int y)
 		{
+			// Each Paint lists the rectangles anew, at this call's place.
+			_Entity.Clear();
 			for(int k = 0;k < _Panels.Count; k++)
 			{
 				// paint entities
@@ -180,8 +182,6 @@ namespace DRAREREN
 				ce1.Width = _Panels[k].Width;
 				ce1.Height = _Panels[k].Height;
 				ce1.Level = _Panels[k].Level;
-				// _Entity is never cleared, so each Paint call appends another copy of every
-				// rectangle.
 				_Entity.Add(ce1);
 				if(_Panels[k].Block != null)
 				{

@@ -98,6 +98,11 @@ namespace DRAREREN.Tests
             Assert.True(panel.Contains(body) && panel.Height > body.Height);
 
             Assert.Equal(Rectangle.Empty, cfdia.FindByMouse(2, 2));
+
+            // painted again elsewhere: nothing is found where the chart was
+            using (Bitmap bitmap = new Bitmap(1, 1))
+            using (Graphics g = Graphics.FromImage(bitmap)) cfdia.Paint(g, x + 2000, Tp + 2000);
+            Assert.Equal(Rectangle.Empty, cfdia.FindByMouse(cond.X + cond.Width / 2, cond.Y + cond.Height / 2));
         }
     }
 }
