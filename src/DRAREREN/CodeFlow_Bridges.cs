@@ -232,10 +232,11 @@ namespace DRAREREN
 											// Block이 없는 경우 
 											// else - catch - finally - default
 											// 이런 경우는 자신의 Panel의 enter.left를 사용 해야 한다.
-											if (item.Block.Style == Codeflow_BlockStyle.ELSE ||
+											if (item.Block != null &&
+												(item.Block.Style == Codeflow_BlockStyle.ELSE ||
 												item.Block.Style == Codeflow_BlockStyle.CATCH ||
 												item.Block.Style == Codeflow_BlockStyle.FINALLY ||
-												item.Block.Style == Codeflow_BlockStyle.DEFAULT )
+												item.Block.Style == Codeflow_BlockStyle.DEFAULT ))
 											{
 												CodeFlow_BridgeInfo Link1 = new CodeFlow_BridgeInfo();
 												Link1.Add(current.Block.ID, "block.right");
@@ -782,23 +783,26 @@ namespace DRAREREN
 											realY = firstLinkA.Y;
 										}
 
+										// The brush and pens of the mark are released after it.
+										using (SolidBrush white = new SolidBrush(Color.White))
+										using (Pen halo = new Pen(Color.White, 2), hop = new Pen(first.ArrowColor, first.LineWidth))
 										if (firstLinkA.X == firstLinkB.X)
 										{
 											// A white disc of radius 5 blanks the crossed line
 											// under the mark. A half circle in the link's colour
 											// is then drawn over it as the hop.
-											g.FillEllipse(new SolidBrush(Color.White), new Rectangle(realX-5, realY-5, 10, 10));
-											g.DrawArc( new Pen(Color.White, 2), new Rectangle(realX-6, realY-6, 12, 12), -60, 120);
-											g.DrawArc( new Pen(first.ArrowColor, first.LineWidth), new Rectangle(realX-5, realY-5, 10, 10), -90, 180);
-											g.DrawLine(new Pen(first.ArrowColor, first.LineWidth), new PointF(realX-5, realY), new PointF(realX, realY));
+											g.FillEllipse(white, new Rectangle(realX-5, realY-5, 10, 10));
+											g.DrawArc( halo, new Rectangle(realX-6, realY-6, 12, 12), -60, 120);
+											g.DrawArc( hop, new Rectangle(realX-5, realY-5, 10, 10), -90, 180);
+											g.DrawLine(hop, new PointF(realX-5, realY), new PointF(realX, realY));
 
 										}
 										else
 										{
-											g.FillEllipse(new SolidBrush(Color.White), new Rectangle(realX-5, realY-5, 10, 10));
-											g.DrawArc( new Pen(Color.White, 2), new Rectangle(realX-6, realY-6, 12, 12), -120, 120);
-											g.DrawArc( new Pen(first.ArrowColor, first.LineWidth), new Rectangle(realX-5, realY-5, 10, 10), -190, 180);
-											g.DrawLine(new Pen(first.ArrowColor, first.LineWidth), new PointF(realX, realY+5), new PointF(realX, realY));
+											g.FillEllipse(white, new Rectangle(realX-5, realY-5, 10, 10));
+											g.DrawArc( halo, new Rectangle(realX-6, realY-6, 12, 12), -120, 120);
+											g.DrawArc( hop, new Rectangle(realX-5, realY-5, 10, 10), -190, 180);
+											g.DrawLine(hop, new PointF(realX, realY+5), new PointF(realX, realY));
 										}
 									} // for a
 								} // if ..
