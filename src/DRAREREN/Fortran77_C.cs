@@ -1896,7 +1896,7 @@ namespace DRAREREN
                             ci.Buffer = ci.Buffer.Replace("GO TO ", "GOTO ");
                             ci.Buffer = ci.Buffer.Replace("END IF", "ENDIF");
                             ci.Buffer = ci.Buffer.Replace("BLOCK DATA ", "BLOCK_DATA ");
-                            ci.Buffer = ci.Buffer.Replace("DOUBLE PRECISION ", "DOUBLE ");
+                            ci.Buffer = ci.Buffer.Replace("DOUBLE PRECISION", "REAL");
                             ci.Buffer = this.FormatLogical(ci.Buffer);
                         }
                         // A non-blank label field is parsed as an integer; a non-numeric label
