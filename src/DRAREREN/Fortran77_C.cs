@@ -413,10 +413,16 @@ namespace DRAREREN
             }
         }
 
+        /// <summary>
+        /// "IMPLICIT REAL (A-H,O-Z)" types each variable still without a type whose first letter
+        /// is in one of the ranges; an explicit type statement keeps its type.
+        /// </summary>
         private void LINE_IMPLICIT(string inputString)
         {
-            string rs = inputString.Replace("IMPLICIT ", "");
-            string[] lcols = rs.Split(new char[] { ' ' });
+            string rs = inputString.Replace("IMPLICIT ", "").Replace("(", " (");
+            string[] lcols = rs.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (lcols.Length < 2)
+                return;
             rs = lcols[1].Replace("(", "").Replace(")", "");
             string[] rows = rs.Split(new char[] { ',' });
             foreach (string row in rows)
@@ -426,8 +432,8 @@ namespace DRAREREN
                     foreach (DictionaryEntry item in hashOfvars)
                     {
                         VarsInfo var = (VarsInfo)item.Value;
-                        if (var.Type != "function")
-                            if ((var.Name.Substring(0, 1) == row.Substring(0, 1)))
+                        if (var.Type == "")
+                            if ((var.Name[0] >= row[0]) && (var.Name[0] <= row[row.Length - 1]))
                             {
                                 if (lcols[0] == "REAL" || lcols[0] == "DOUBLE" || lcols[0] == "DOUBLE_PRECISION")
                                 {
@@ -1075,7 +1081,8 @@ namespace DRAREREN
             if (inputString.StartsWith("IMPLICIT "))
             {
                 FirstValidLine = index + 1;
-                return LINE_DIMENSION(inputString.Replace("IMPLICIT ", ""), "");
+                LINE_IMPLICIT(inputString);
+                return "";
             }
 
             if (inputString.StartsWith("REAL "))
@@ -1954,6 +1961,11 @@ namespace DRAREREN
                     VarDimension(rr.Trim().Replace("COMPLEX ", ""), "complex");
                 }
 
+                else if (rr.StartsWith("IMPLICIT "))
+                {
+                    // Types the arguments now, for the signature; Transfer types the rest.
+                    LINE_IMPLICIT(rr);
+                }
                 else if (rr.StartsWith("CHARACTER") && rr.Contains("*"))
                 {
                     string va = rr.Trim().Replace("CHARACTER", "");
@@ -1964,10 +1976,10 @@ namespace DRAREREN
                 }
                 else
                 {
-                    // Any other statement adds each new identifier it contains, with no type,
-                    // skipping keys, known functions, known variables and tokens starting with a
-                    // digit; types come later from IMPLICIT-style or declaration lines or stay
-                    // empty.
+                    // Any other statement adds each new identifier it contains, with no type (a
+                    // CALLed name "function"), skipping keys, known functions, known variables and
+                    // tokens starting with a digit; types come later from IMPLICIT or declaration
+                    // lines or stay empty.
                     string[] vars = this.PureWords(rr).Split(new char[] { ' ' });
                     foreach (string varname in vars)
                     {
@@ -1993,6 +2005,9 @@ namespace DRAREREN
 
                         VarsInfo var = new VarsInfo();
                         var.Name = varname.Trim();
+                        // The name after CALL is a subroutine, never a local that IMPLICIT types.
+                        if (rr.StartsWith("CALL ") && (vars[1] == var.Name))
+                            var.Type = "function";
                         this.hashOfvars.Add(var.Name, var);
                     }
                 }
