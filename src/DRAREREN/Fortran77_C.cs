@@ -643,36 +643,40 @@ namespace DRAREREN
                         {
                             mv.IsParams = true;
                             mv.Declared = true;
+                            // No type statement: Fortran's own rule, I to N integer, others real.
+                            if (mv.Type == "")
+                                mv.Type = ("IJKLMN".IndexOf(mv.Name[0]) >= 0) ? "int" : "double";
+                            string type = (mv.Type == "boolean") ? "bool" : ((mv.Type == "complex") ? "Complex" : mv.Type);
                             if (mv.Array == "yes")
                             {
                                 if (mv.Name != "*")
                                 {
                                     if (mv.ArrayLength == 1)
                                     {
-                                        rr += mv.Type + "[] " + mv.Name + ",";
+                                        rr += type + "[] " + mv.Name + ",";
                                     }
                                     if (mv.ArrayLength == 2)
                                     {
-                                        rr += mv.Type + "[,] " + mv.Name + ",";
+                                        rr += type + "[,] " + mv.Name + ",";
                                     }
                                     if (mv.ArrayLength == 3)
                                     {
-                                        rr += mv.Type + "[,,] " + mv.Name + ",";
+                                        rr += type + "[,,] " + mv.Name + ",";
                                     }
                                     if (mv.ArrayLength == 4)
                                     {
-                                        rr += mv.Type + "[,,,] " + mv.Name + ",";
+                                        rr += type + "[,,,] " + mv.Name + ",";
                                     }
                                     if (mv.ArrayLength == 5)
                                     {
-                                        rr += mv.Type + "[,,,,] " + mv.Name + ",";
+                                        rr += type + "[,,,,] " + mv.Name + ",";
                                     }
                                     rs = rs + "/// <param name=\"" + ln[i] + "\">" + mv.Type + "型数组</param>\r\n";
                                 }
                             }
                             else
                             {
-                                rr = rr + mv.Type + " " + mv.Name + ",";
+                                rr = rr + type + " " + mv.Name + ",";
                                 rs = rs + "/// <param name=\"" + ln[i] + "\">" + mv.Type + "型</param>\r\n";
 
                             }
