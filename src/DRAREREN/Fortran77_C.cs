@@ -985,8 +985,9 @@ namespace DRAREREN
         }
 
         /// <summary>
-        /// Translates "DATA a,b/1,2/" into one typed assignment per name. Implied DO lists
-        /// (starting "(") and repeat counts ("*") are left as comments.
+        /// Translates "DATA a,b/1,2/" into one assignment per name, typed where the name is not
+        /// declared yet. Implied DO lists (starting "(") and repeat counts ("*") are left as
+        /// comments.
         /// </summary>
         private string LINE_DATA(string inputString, int index)
         {
@@ -1024,7 +1025,7 @@ namespace DRAREREN
                             // Tokens that are known variables are queued as names; other tokens
                             // are values paired with queued names in order, so values beyond the
                             // names are ignored.
-                            VarsInfo var = (VarsInfo)hashOfvars[lt];
+                            VarsInfo var = (VarsInfo)hashOfvars[lt.Trim()];
                             if (var != null)
                             {
                                 varNames[j] = var.Name;
@@ -1037,7 +1038,9 @@ namespace DRAREREN
                                     VarsInfo vark = (VarsInfo)hashOfvars[varNames[k]];
                                     if (vark != null)
                                     {
-                                        ret += vark.Type + " " + varNames[k] + " = " + lt + ";\r\n";
+                                        // A name already declared is only assigned.
+                                        ret += (vark.Declared ? "" : vark.Type + " ") + varNames[k] + " = " + lt + ";\r\n";
+                                        vark.Declared = true;
 
                                     }
                                     k++;
