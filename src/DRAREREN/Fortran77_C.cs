@@ -120,8 +120,8 @@ namespace DRAREREN
             functionWords.Append("DABS,Math.Abs;");
             functionWords.Append("CABS,Math.Abs;");
 
-            functionWords.Append("AINT,Int32.Parse;");
-            functionWords.Append("DINT,Int32.Parse;");
+            functionWords.Append("AINT,Math.Truncate;");
+            functionWords.Append("DINT,Math.Truncate;");
             functionWords.Append("ANINT,Int32.Parse;");
             functionWords.Append("DNINT,Int32.Parse;");
             functionWords.Append("NINT,Int32.Parse;");
@@ -141,22 +141,22 @@ namespace DRAREREN
             functionWords.Append("AMAX1,Math.Max;");
             functionWords.Append("DMAX1,Math.Max;");
             functionWords.Append("AMAX0,Math.Max;");
-            functionWords.Append("MAX1,Math.Min;");
+            functionWords.Append("MAX1,Math.Max;");
             functionWords.Append("MIN,Math.Min;");
             functionWords.Append("MIN0,Math.Min;");
             functionWords.Append("AMIN1,Math.Min;");
             functionWords.Append("DMIN1,Math.Min;");
             functionWords.Append("AMIN0,Math.Min;");
             functionWords.Append("MIN1,Math.Min;");
-            functionWords.Append("INT,Int32.Parse;");
-            functionWords.Append("IFIX,Int32.Parse;");
-            functionWords.Append("IDINT,Int32.Parse;");
+            functionWords.Append("INT,(int);");
+            functionWords.Append("IFIX,(int);");
+            functionWords.Append("IDINT,(int);");
             functionWords.Append("REAL,Complex.Real;");
-            functionWords.Append("FLOAT,Double.Parse;");
-            functionWords.Append("SNGL,Double.Parse;");
-            functionWords.Append("DBLE,Double.Parse;");
-            functionWords.Append("DFLOAT,Double.Parse;");
-            functionWords.Append("DFLOATK,Double.Parse;");
+            functionWords.Append("FLOAT,(double);");
+            functionWords.Append("SNGL,(double);");
+            functionWords.Append("DBLE,(double);");
+            functionWords.Append("DFLOAT,(double);");
+            functionWords.Append("DFLOATK,(double);");
             functionWords.Append("CMPLX,Complex;");
             functionWords.Append("DCMPLX,Complex;");
             functionWords.Append("QCMPLX,Complex;");
@@ -1265,10 +1265,9 @@ namespace DRAREREN
                     FunctionInfo funcInfo = (FunctionInfo)hashOffunctions[s];
                     if (funcInfo != null)
                     {
-                        // The replacement is "Math." plus the name in title case, not the mapped
-                        // ReplaceName, e.g. "SQRT(" becomes "Math.Sqrt("; rs changes length here
-                        // while i keeps scanning the new string.
-                        rs = rs.Substring(0, i - s.Length) + "Math." + s.Substring(0, 1).ToUpper() + s.Substring(1).ToLower() + "(" + rs.Substring(i + 1);
+                        // The replacement is the mapped ReplaceName, e.g. "DSQRT(" becomes
+                        // "Math.Sqrt("; rs changes length here while i keeps scanning the new string.
+                        rs = rs.Substring(0, i - s.Length) + funcInfo.ReplaceName + "(" + rs.Substring(i + 1);
                     }
                     s = "";
                     continue;
