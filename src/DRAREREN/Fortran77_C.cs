@@ -1502,8 +1502,8 @@ namespace DRAREREN
         }
 
         /// <summary>
-        /// A "GOTO n" is turned into continue when the nearest for loop above it ends at label n,
-        /// i.e. the jump goes to that loop's end.
+        /// A "GOTO n" is turned into continue when the nearest for loop above it ends at label n
+        /// on a CONTINUE, i.e. the jump goes to that loop's end.
         /// </summary>
         private void LINES_GOTO_OPTIMIZATION()
         {
@@ -1519,16 +1519,16 @@ namespace DRAREREN
                 int namenum = cinfo.Buffer.IndexOf("GOTO ");
                 if (namenum >= 0)
                 {
-                    // Only a GOTO followed by digits alone is considered; anything after the label
-                    // stops the match.
-                    if (cinfo.Buffer.Substring(namenum + 5) == this.PureNumber(cinfo.Buffer.Substring(namenum + 5)))
+                    // Only a GOTO followed by digits alone, and the ";" that LINES_ARRAY added, is
+                    // considered; anything else after the label stops the match.
+                    if (cinfo.Buffer.Substring(namenum + 5).TrimEnd(';') == this.PureNumber(cinfo.Buffer.Substring(namenum + 5).TrimEnd(';')))
                     {
                         int gotonum = int.Parse(cinfo.Buffer.Substring(namenum + 5).Replace(";", ""));
                         for (int upr = currentLine - 1; upr > 0; upr--)
                         {
                             if (this.CodeBuffer[upr].Buffer.StartsWith("for("))
                             {
-                                if (gotonum == this.CodeBuffer[upr].Goto)
+                                if ((gotonum == this.CodeBuffer[upr].Goto) && (((LabelInfo)hashOflabels[gotonum]).Statement == "CONTINUE"))
                                 {
                                     cinfo.Buffer = cinfo.Buffer.Replace("GOTO " + gotonum, " continue; /* GOTO " + gotonum + " */");
                                 }
@@ -1630,7 +1630,7 @@ namespace DRAREREN
         private string Publish_GOTO(string v)
         {
             string ret = v;
-            if (!v.Contains("GOTO "))
+            if (!v.Contains("GOTO ") || v.Contains("/* GOTO "))
             {
                 return ret;
             }
