@@ -1461,9 +1461,10 @@ namespace DRAREREN
                     continue;
                 }
 
+                // A CONTINUE left here ends no loop, so it does nothing.
                 if (rs == "CONTINUE;")
                 {
-                    rs = "continue;";
+                    rs = "// CONTINUE";
                 }
 
                 if (rs.StartsWith("return;"))
