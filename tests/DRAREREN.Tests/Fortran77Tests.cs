@@ -64,6 +64,34 @@ namespace DRAREREN.Tests
         }
 
         [Fact]
+        public void ImplicitTypesDataIntrinsicsAndLoopGotoCompile()
+        {
+            string cs = new Fortran77_C().Execute(100,
+                "      SUBROUTINE WORK(N, X, FLAG, TOTAL, KIND)\n" +
+                "      IMPLICIT DOUBLE PRECISION (A-H, O-Z)\n" +
+                "      INTEGER N, I, M\n      DIMENSION X(10)\n      LOGICAL FLAG\n" +
+                "      DOUBLE PRECISION Y\n      DATA M /3/\n      TOTAL = 0.0\n" +
+                "      DO 10 I = 1, N\n         IF (X(I) .LT. 0.0) GOTO 10\n" +
+                "         TOTAL = TOTAL + DBLE(MOD(I, M)) + MAX0(INT(X(I)), N)\n   10 CONTINUE\n" +
+                "      IF (FLAG) GOTO 20\n      TOTAL = -TOTAL\n   20 CONTINUE\n" +
+                "      Y = TOTAL\n      Z = Y\n      KIND = N\n      CALL SHOW(Z)\n      END\n");
+
+            Assert.Contains("public void WORK(int N,double[] X,bool FLAG,double TOTAL,int KIND)", cs);
+            Assert.Contains("double Y = 0.0;", cs);
+            Assert.Contains("double Z = 0.0;", cs);
+            Assert.Matches(@"\n\s*M = 3;", cs);
+            Assert.Contains("continue; /* GOTO 10 */", cs);
+            Assert.Contains("(double)(XMath.Mod(I,M)) + Math.Max((int)(X[I]),N);", cs);
+            Assert.DoesNotContain("SHOW =", cs);
+
+            // the labelled CONTINUE after the loop is no C# continue
+            string unit = "using System;\nstatic class XMath { public static int Mod(int a, int b) { return a % b; } }\n" +
+                "public class Work {\nvoid SHOW(double s) { }\n" + cs + "\n}\n";
+            CompilerResults cr = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters(), unit);
+            Assert.Empty(cr.Errors.Cast<CompilerError>().Where(e => !e.IsWarning).Select(e => e.ToString()));
+        }
+
+        [Fact]
         public void ErrorPathsAnswerWithBang()
         {
             Assert.StartsWith("!", new Fortran77_C().Execute(2, Source));
