@@ -85,11 +85,15 @@ namespace DRAREREN
               break;
             }
             case "CHAR": {
-              s.AppendLine("        private static "+Fields[i].DataDescription+" "+Fields[i].Name+" =  '';");
+              s.AppendLine("        private static "+Fields[i].DataDescription+" "+Fields[i].Name+" =  '\\0';");
+              break;
+            }
+            case "BOOL": {
+              s.AppendLine("        private static "+Fields[i].DataDescription+" "+Fields[i].Name+" = false;");
               break;
             }
             default: {
-              s.AppendLine("        private static "+Fields[i].DataDescription+" "+Fields[i].Name+" = 0;");
+              s.AppendLine("        private static "+Fields[i].DataDescription+" "+Fields[i].Name+" = "+(Fields[i].Datatype.Contains("<") ? "null" : "0")+";");
               break;
             }
             }

@@ -50,6 +50,19 @@ namespace DRAREREN.Tests
         }
 
         [Fact]
+        public void StaticCharBoolAndListFieldsCompile()
+        {
+            Create_Class cc = new Create_Class();
+            cc.Text2Class("#Flags\r\nchar Mark\r\nbool Ready\r\nList<int> Items\r\n");
+            for (int i = 0; i < 3; i++) cc[i].TypeOfStatic = true;
+            string code = cc.CodeOfSharp();
+
+            Assert.Contains("private static char Mark =  '\\0';", code);
+            CompilerResults cr = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters(), code);
+            Assert.Empty(cr.Errors.Cast<CompilerError>().Where(e => !e.IsWarning).Select(e => e.ToString()));
+        }
+
+        [Fact]
         public void ShowInListviewGivesOneRowPerField()
         {
             Create_Class cc = new Create_Class();
