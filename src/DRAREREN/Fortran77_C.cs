@@ -120,8 +120,8 @@ namespace DRAREREN
             functionWords.Append("DABS,Math.Abs;");
             functionWords.Append("CABS,Math.Abs;");
 
-            functionWords.Append("AINT,Int32.Parse;");
-            functionWords.Append("DINT,Int32.Parse;");
+            functionWords.Append("AINT,Math.Truncate;");
+            functionWords.Append("DINT,Math.Truncate;");
             functionWords.Append("ANINT,Int32.Parse;");
             functionWords.Append("DNINT,Int32.Parse;");
             functionWords.Append("NINT,Int32.Parse;");
@@ -141,22 +141,22 @@ namespace DRAREREN
             functionWords.Append("AMAX1,Math.Max;");
             functionWords.Append("DMAX1,Math.Max;");
             functionWords.Append("AMAX0,Math.Max;");
-            functionWords.Append("MAX1,Math.Min;");
+            functionWords.Append("MAX1,Math.Max;");
             functionWords.Append("MIN,Math.Min;");
             functionWords.Append("MIN0,Math.Min;");
             functionWords.Append("AMIN1,Math.Min;");
             functionWords.Append("DMIN1,Math.Min;");
             functionWords.Append("AMIN0,Math.Min;");
             functionWords.Append("MIN1,Math.Min;");
-            functionWords.Append("INT,Int32.Parse;");
-            functionWords.Append("IFIX,Int32.Parse;");
-            functionWords.Append("IDINT,Int32.Parse;");
+            functionWords.Append("INT,(int);");
+            functionWords.Append("IFIX,(int);");
+            functionWords.Append("IDINT,(int);");
             functionWords.Append("REAL,Complex.Real;");
-            functionWords.Append("FLOAT,Double.Parse;");
-            functionWords.Append("SNGL,Double.Parse;");
-            functionWords.Append("DBLE,Double.Parse;");
-            functionWords.Append("DFLOAT,Double.Parse;");
-            functionWords.Append("DFLOATK,Double.Parse;");
+            functionWords.Append("FLOAT,(double);");
+            functionWords.Append("SNGL,(double);");
+            functionWords.Append("DBLE,(double);");
+            functionWords.Append("DFLOAT,(double);");
+            functionWords.Append("DFLOATK,(double);");
             functionWords.Append("CMPLX,Complex;");
             functionWords.Append("DCMPLX,Complex;");
             functionWords.Append("QCMPLX,Complex;");
@@ -413,10 +413,16 @@ namespace DRAREREN
             }
         }
 
+        /// <summary>
+        /// "IMPLICIT REAL (A-H,O-Z)" types each variable still without a type whose first letter
+        /// is in one of the ranges; an explicit type statement keeps its type.
+        /// </summary>
         private void LINE_IMPLICIT(string inputString)
         {
-            string rs = inputString.Replace("IMPLICIT ", "");
-            string[] lcols = rs.Split(new char[] { ' ' });
+            string rs = inputString.Replace("IMPLICIT ", "").Replace("(", " (");
+            string[] lcols = rs.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (lcols.Length < 2)
+                return;
             rs = lcols[1].Replace("(", "").Replace(")", "");
             string[] rows = rs.Split(new char[] { ',' });
             foreach (string row in rows)
@@ -426,8 +432,8 @@ namespace DRAREREN
                     foreach (DictionaryEntry item in hashOfvars)
                     {
                         VarsInfo var = (VarsInfo)item.Value;
-                        if (var.Type != "function")
-                            if ((var.Name.Substring(0, 1) == row.Substring(0, 1)))
+                        if (var.Type == "")
+                            if ((var.Name[0] >= row[0]) && (var.Name[0] <= row[row.Length - 1]))
                             {
                                 if (lcols[0] == "REAL" || lcols[0] == "DOUBLE" || lcols[0] == "DOUBLE_PRECISION")
                                 {
@@ -637,36 +643,40 @@ namespace DRAREREN
                         {
                             mv.IsParams = true;
                             mv.Declared = true;
+                            // No type statement: Fortran's own rule, I to N integer, others real.
+                            if (mv.Type == "")
+                                mv.Type = ("IJKLMN".IndexOf(mv.Name[0]) >= 0) ? "int" : "double";
+                            string type = (mv.Type == "boolean") ? "bool" : ((mv.Type == "complex") ? "Complex" : mv.Type);
                             if (mv.Array == "yes")
                             {
                                 if (mv.Name != "*")
                                 {
                                     if (mv.ArrayLength == 1)
                                     {
-                                        rr += mv.Type + "[] " + mv.Name + ",";
+                                        rr += type + "[] " + mv.Name + ",";
                                     }
                                     if (mv.ArrayLength == 2)
                                     {
-                                        rr += mv.Type + "[,] " + mv.Name + ",";
+                                        rr += type + "[,] " + mv.Name + ",";
                                     }
                                     if (mv.ArrayLength == 3)
                                     {
-                                        rr += mv.Type + "[,,] " + mv.Name + ",";
+                                        rr += type + "[,,] " + mv.Name + ",";
                                     }
                                     if (mv.ArrayLength == 4)
                                     {
-                                        rr += mv.Type + "[,,,] " + mv.Name + ",";
+                                        rr += type + "[,,,] " + mv.Name + ",";
                                     }
                                     if (mv.ArrayLength == 5)
                                     {
-                                        rr += mv.Type + "[,,,,] " + mv.Name + ",";
+                                        rr += type + "[,,,,] " + mv.Name + ",";
                                     }
                                     rs = rs + "/// <param name=\"" + ln[i] + "\">" + mv.Type + "型数组</param>\r\n";
                                 }
                             }
                             else
                             {
-                                rr = rr + mv.Type + " " + mv.Name + ",";
+                                rr = rr + type + " " + mv.Name + ",";
                                 rs = rs + "/// <param name=\"" + ln[i] + "\">" + mv.Type + "型</param>\r\n";
 
                             }
@@ -975,8 +985,9 @@ namespace DRAREREN
         }
 
         /// <summary>
-        /// Translates "DATA a,b/1,2/" into one typed assignment per name. Implied DO lists
-        /// (starting "(") and repeat counts ("*") are left as comments.
+        /// Translates "DATA a,b/1,2/" into one assignment per name, typed where the name is not
+        /// declared yet. Implied DO lists (starting "(") and repeat counts ("*") are left as
+        /// comments.
         /// </summary>
         private string LINE_DATA(string inputString, int index)
         {
@@ -1014,7 +1025,7 @@ namespace DRAREREN
                             // Tokens that are known variables are queued as names; other tokens
                             // are values paired with queued names in order, so values beyond the
                             // names are ignored.
-                            VarsInfo var = (VarsInfo)hashOfvars[lt];
+                            VarsInfo var = (VarsInfo)hashOfvars[lt.Trim()];
                             if (var != null)
                             {
                                 varNames[j] = var.Name;
@@ -1027,7 +1038,9 @@ namespace DRAREREN
                                     VarsInfo vark = (VarsInfo)hashOfvars[varNames[k]];
                                     if (vark != null)
                                     {
-                                        ret += vark.Type + " " + varNames[k] + " = " + lt + ";\r\n";
+                                        // A name already declared is only assigned.
+                                        ret += (vark.Declared ? "" : vark.Type + " ") + varNames[k] + " = " + lt + ";\r\n";
+                                        vark.Declared = true;
 
                                     }
                                     k++;
@@ -1075,7 +1088,8 @@ namespace DRAREREN
             if (inputString.StartsWith("IMPLICIT "))
             {
                 FirstValidLine = index + 1;
-                return LINE_DIMENSION(inputString.Replace("IMPLICIT ", ""), "");
+                LINE_IMPLICIT(inputString);
+                return "";
             }
 
             if (inputString.StartsWith("REAL "))
@@ -1251,10 +1265,9 @@ namespace DRAREREN
                     FunctionInfo funcInfo = (FunctionInfo)hashOffunctions[s];
                     if (funcInfo != null)
                     {
-                        // The replacement is "Math." plus the name in title case, not the mapped
-                        // ReplaceName, e.g. "SQRT(" becomes "Math.Sqrt("; rs changes length here
-                        // while i keeps scanning the new string.
-                        rs = rs.Substring(0, i - s.Length) + "Math." + s.Substring(0, 1).ToUpper() + s.Substring(1).ToLower() + "(" + rs.Substring(i + 1);
+                        // The replacement is the mapped ReplaceName, e.g. "DSQRT(" becomes
+                        // "Math.Sqrt("; rs changes length here while i keeps scanning the new string.
+                        rs = rs.Substring(0, i - s.Length) + funcInfo.ReplaceName + "(" + rs.Substring(i + 1);
                     }
                     s = "";
                     continue;
@@ -1448,9 +1461,10 @@ namespace DRAREREN
                     continue;
                 }
 
+                // A CONTINUE left here ends no loop, so it does nothing.
                 if (rs == "CONTINUE;")
                 {
-                    rs = "continue;";
+                    rs = "// CONTINUE";
                 }
 
                 if (rs.StartsWith("return;"))
@@ -1489,8 +1503,8 @@ namespace DRAREREN
         }
 
         /// <summary>
-        /// A "GOTO n" is turned into continue when the nearest for loop above it ends at label n,
-        /// i.e. the jump goes to that loop's end.
+        /// A "GOTO n" is turned into continue when the nearest for loop above it ends at label n
+        /// on a CONTINUE, i.e. the jump goes to that loop's end.
         /// </summary>
         private void LINES_GOTO_OPTIMIZATION()
         {
@@ -1506,16 +1520,16 @@ namespace DRAREREN
                 int namenum = cinfo.Buffer.IndexOf("GOTO ");
                 if (namenum >= 0)
                 {
-                    // Only a GOTO followed by digits alone is considered; anything after the label
-                    // stops the match.
-                    if (cinfo.Buffer.Substring(namenum + 5) == this.PureNumber(cinfo.Buffer.Substring(namenum + 5)))
+                    // Only a GOTO followed by digits alone, and the ";" that LINES_ARRAY added, is
+                    // considered; anything else after the label stops the match.
+                    if (cinfo.Buffer.Substring(namenum + 5).TrimEnd(';') == this.PureNumber(cinfo.Buffer.Substring(namenum + 5).TrimEnd(';')))
                     {
                         int gotonum = int.Parse(cinfo.Buffer.Substring(namenum + 5).Replace(";", ""));
                         for (int upr = currentLine - 1; upr > 0; upr--)
                         {
                             if (this.CodeBuffer[upr].Buffer.StartsWith("for("))
                             {
-                                if (gotonum == this.CodeBuffer[upr].Goto)
+                                if ((gotonum == this.CodeBuffer[upr].Goto) && (((LabelInfo)hashOflabels[gotonum]).Statement == "CONTINUE"))
                                 {
                                     cinfo.Buffer = cinfo.Buffer.Replace("GOTO " + gotonum, " continue; /* GOTO " + gotonum + " */");
                                 }
@@ -1617,7 +1631,7 @@ namespace DRAREREN
         private string Publish_GOTO(string v)
         {
             string ret = v;
-            if (!v.Contains("GOTO "))
+            if (!v.Contains("GOTO ") || v.Contains("/* GOTO "))
             {
                 return ret;
             }
@@ -1896,7 +1910,7 @@ namespace DRAREREN
                             ci.Buffer = ci.Buffer.Replace("GO TO ", "GOTO ");
                             ci.Buffer = ci.Buffer.Replace("END IF", "ENDIF");
                             ci.Buffer = ci.Buffer.Replace("BLOCK DATA ", "BLOCK_DATA ");
-                            ci.Buffer = ci.Buffer.Replace("DOUBLE PRECISION ", "DOUBLE ");
+                            ci.Buffer = ci.Buffer.Replace("DOUBLE PRECISION", "REAL");
                             ci.Buffer = this.FormatLogical(ci.Buffer);
                         }
                         // A non-blank label field is parsed as an integer; a non-numeric label
@@ -1954,6 +1968,11 @@ namespace DRAREREN
                     VarDimension(rr.Trim().Replace("COMPLEX ", ""), "complex");
                 }
 
+                else if (rr.StartsWith("IMPLICIT "))
+                {
+                    // Types the arguments now, for the signature; Transfer types the rest.
+                    LINE_IMPLICIT(rr);
+                }
                 else if (rr.StartsWith("CHARACTER") && rr.Contains("*"))
                 {
                     string va = rr.Trim().Replace("CHARACTER", "");
@@ -1964,10 +1983,10 @@ namespace DRAREREN
                 }
                 else
                 {
-                    // Any other statement adds each new identifier it contains, with no type,
-                    // skipping keys, known functions, known variables and tokens starting with a
-                    // digit; types come later from IMPLICIT-style or declaration lines or stay
-                    // empty.
+                    // Any other statement adds each new identifier it contains, with no type (a
+                    // CALLed name "function"), skipping keys, known functions, known variables and
+                    // tokens starting with a digit; types come later from IMPLICIT or declaration
+                    // lines or stay empty.
                     string[] vars = this.PureWords(rr).Split(new char[] { ' ' });
                     foreach (string varname in vars)
                     {
@@ -1993,6 +2012,9 @@ namespace DRAREREN
 
                         VarsInfo var = new VarsInfo();
                         var.Name = varname.Trim();
+                        // The name after CALL is a subroutine, never a local that IMPLICIT types.
+                        if (rr.StartsWith("CALL ") && (vars[1] == var.Name))
+                            var.Type = "function";
                         this.hashOfvars.Add(var.Name, var);
                     }
                 }
