@@ -380,6 +380,9 @@ namespace DRAREREN
                     }
                     watchers[index] = new FileSystemWatcher();
                     watchers[index].Path = driverInfo.ToUpper();
+                    // Events are raised on the window's thread, which also saves, lists and clears
+                    // the log buffers.
+                    watchers[index].SynchronizingObject = this;
                     watchers[index].IncludeSubdirectories = true;
                     watchers[index].EnableRaisingEvents = true;
                     watchers[index].Filter = "*.*";
@@ -462,8 +465,8 @@ namespace DRAREREN
         }
 
         /// <summary>
-        /// These handlers run on FileSystemWatcher threads and append to both builders. logInfos is
-        /// flushed to disk, and logDump feeds the on-screen list.
+        /// These handlers run on the window's thread (the watchers' SynchronizingObject) and append
+        /// to both builders. logInfos is flushed to disk, and logDump feeds the on-screen list.
         /// </summary>
         private void fswWatcher_Created(object sender, FileSystemEventArgs e)
         {
@@ -502,6 +505,9 @@ namespace DRAREREN
         {
             if (logDump.ToString() != "")
             {
+                // The list is laid out once, after the rows are in; Mono lays it out again at
+                // every row added, which takes minutes for 500 rows.
+                this.vwLogs.BeginUpdate();
                 this.vwLogs.Items.Clear();
                 // Lines are split on '\n' only, so each one keeps its trailing '\r'. Blank lines
                 // are skipped, and the newest 500 are listed first.
@@ -526,6 +532,7 @@ namespace DRAREREN
                         break;
                     }
                 }
+                this.vwLogs.EndUpdate();
             }
         }
 
@@ -643,6 +650,8 @@ namespace DRAREREN
             string monitorFile = PathConfig + "/Monitor.config";
             if (File.Exists(monitorFile))
             {
+                // Laid out once, after the rows are in, as in fswShow.
+                this.vwLogs.BeginUpdate();
                 this.vwLogs.Items.Clear();
                 try
                 {
@@ -677,6 +686,7 @@ namespace DRAREREN
                 {
                     MessageBox.Show(exp.Message);
                 }
+                this.vwLogs.EndUpdate();
                 if (this.vwLogs.Items.Count == 0)
                 {
                     MessageBox.Show("查询失败，没有结果!");

@@ -285,6 +285,22 @@ namespace DRAREREN.Tests
         }
 
         [Fact]
+        public void MonitorLogsEveryFileOfABurst()
+        {
+            using (Window w = Window.Start())
+            {
+                for (int i = 0; i < 5000; i++) File.WriteAllText(Path.Combine(Window.Disk, "f" + i + ".txt"), "");
+                Window.Pump(2000);
+                File.WriteAllText(Path.Combine(Window.Disk, "last.txt"), "");
+                StringBuilder logs = w.Get<StringBuilder>("logInfos");
+                Assert.True(w.Until(() => logs.ToString().Contains("last.txt"), 30000));
+            }
+            string[] log = File.ReadAllLines(Window.Setting + "/Monitor.config", GB2312);
+            Assert.Equal(5001, log.Count(l => l.Contains(" CREATE ")));
+            Assert.Equal(5001, log.Select(Path.GetFileName).Distinct().Count());
+        }
+
+        [Fact]
         public void SearchIndexesTheStartFolderAndFindsFiles()
         {
             using (Window w = Window.Start(prepare: () =>
