@@ -593,10 +593,9 @@ namespace DRAREREN
                         {
                             StringBuilder log = new StringBuilder();
                             int j = 0;
-                            // Lines are read from the end backward, so the rewritten file holds
-                            // the kept entries in reverse order. Forward readers such as
-                            // btSearch_Click then meet the newest entries first.
-                            for (int i = logFiles.Length - 1; i >= 0; i--)
+                            // The last 10000 lines are kept in their order, oldest first, so new
+                            // entries are appended after the newest kept one.
+                            for (int i = logFiles.Length - 10000; i < logFiles.Length; i++)
                             {
                                 log.AppendLine(logFiles[i]);
                                 j++;
