@@ -472,18 +472,20 @@ namespace DRAREREN
         {
             if (dumpFiles.Count == 0) return;
 
+            Lucene.Net.Index.IndexWriter writer = null;
+            string F = null;
             try
             {
                 Lucene.Net.Analysis.Analyzer analyzer = new Lucene.Net.Analysis.Standard.StandardAnalyzer();
                 bool create = true;
                 // A new index is created only when none exists; otherwise documents are appended.
                 if (System.IO.File.Exists(PathLucene + "segments")) create = false;
-                Lucene.Net.Index.IndexWriter writer = new Lucene.Net.Index.IndexWriter(PathLucene, analyzer, create);
+                writer = new Lucene.Net.Index.IndexWriter(PathLucene, analyzer, create);
 
                 int count = 0;
                 while (count < 100 && dumpFiles.Count > 0)
                 {
-                    string F = dumpFiles.Pop();
+                    F = dumpFiles.Pop();
                     if(System.IO.File.Exists(F))
                     if (luceneFiles[F] == null)
                     {
@@ -507,20 +509,30 @@ namespace DRAREREN
                 if (count > 0) IndexFileLuceneSave();
             }
             catch (Exception exc)
-            { MessageBox.Show(exc.Message); }
+            {
+                // A file that cannot be read ends the batch: the writer is still closed, so the
+                // index keeps what was added and its lock is free for the next batch, and the file
+                // is taken off the crawled list, so the next crawl of its folder queues it again.
+                if (writer != null) try { writer.Close(); } catch { }
+                if (F != null && luceneFiles[F] == null) { indexFiles.Remove(F); IndexFileSave(); }
+                IndexFileLuceneSave();
+                MessageBox.Show(exc.Message);
+            }
         }
 
         /// <summary>
         /// Scans one directory level. It queues subdirectories for later ticks and queues new files
-        /// with allowed extensions. Returns false for a missing or empty directory so the caller
-        /// moves on to the next path.
+        /// with allowed extensions. Returns false for a missing, empty or unreadable directory so
+        /// the caller moves on to the next path.
         /// </summary>
         private bool IndexCatalog(string path)
         {
             if (!(System.IO.Directory.Exists(path))) return false;
 
             System.IO.DirectoryInfo dir = new System.IO.DirectoryInfo(path);
-            int count = dir.GetDirectories().Length + dir.GetFiles("*.*").Length;
+            int count = 0;
+            try { count = dir.GetDirectories().Length + dir.GetFiles("*.*").Length; }
+            catch (UnauthorizedAccessException) { }
             if (count == 0) return false;
 
             foreach (System.IO.DirectoryInfo D in dir.GetDirectories())

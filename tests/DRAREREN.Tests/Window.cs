@@ -86,6 +86,21 @@ namespace DRAREREN.Tests
             return args;
         }
 
+        // Takes from this thread root's power to pass files' read and write rights, or gives it
+        // back, so that the window meets a file or folder without read rights as a user does.
+        public static void AsUser(bool user)
+        {
+            uint[] header = { 0x20080522, 0 }, data = new uint[6];
+            capget(header, data);
+            data[0] = user ? data[0] & ~6u : data[0] | (data[1] & 6u);
+            capset(header, data);
+        }
+
+        [System.Runtime.InteropServices.DllImport("libc")]
+        private static extern int capget(uint[] header, uint[] data);
+        [System.Runtime.InteropServices.DllImport("libc")]
+        private static extern int capset(uint[] header, uint[] data);
+
         public T Get<T>(string name)
         {
             return (T)Field(name).GetValue(Form);

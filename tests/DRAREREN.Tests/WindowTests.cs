@@ -341,6 +341,46 @@ namespace DRAREREN.Tests
         }
 
         [Fact]
+        public void SearchIndexesPastAFileAndAFolderItMayNotRead()
+        {
+            string locked = Path.Combine(Window.Disk, "locked.cs"), closed = Path.Combine(Window.Disk, "closed");
+            using (Window w = Window.Start(prepare: () =>
+            {
+                File.WriteAllText(Path.Combine(Window.Disk, "alpha.cs"), "class Alpha { }");
+                File.WriteAllText(locked, "class Locked { }");
+                Directory.CreateDirectory(closed);
+                File.WriteAllText(Path.Combine(closed, "hidden.cs"), "class Hidden { }");
+                Process.Start("chmod", "000 " + locked + " " + closed).WaitForExit();
+            }))
+            {
+                w.Get<System.Windows.Forms.Timer>("tmLecene").Interval = 100;
+                Label status = w.Get<Label>("lbLucene");
+                Stack<string> folders = w.Get<Stack<string>>("dumpPaths");
+                Window.AsUser(true);
+                try
+                {
+                    Assert.True(w.Until(() => status.Text.EndsWith("1文件(1可搜索)") && folders.Count == 0, 20000), status.Text);
+                }
+                finally
+                {
+                    Window.AsUser(false);
+                }
+                Assert.Contains(w.Messages, m => m.Contains("locked.cs"));
+                w.Click("mnWelcomeSearch");
+                w.Get<TextBox>("txtQuery").Text = "alpha";
+                w.Click("button2");
+                Assert.EndsWith("alpha.cs", (string)w.Get<ListBox>("listBox1").Items[1]);
+            }
+            // given the rights, the next start takes in the file and the folder's file
+            using (Window w = Window.Start(true, () => Process.Start("chmod", "755 " + locked + " " + closed).WaitForExit()))
+            {
+                w.Get<System.Windows.Forms.Timer>("tmLecene").Interval = 100;
+                Label status = w.Get<Label>("lbLucene");
+                Assert.True(w.Until(() => status.Text.EndsWith("3文件(3可搜索)"), 20000), status.Text);
+            }
+        }
+
+        [Fact]
         public void RemindersAreAddedKeptFiredOnceAndDeleted()
         {
             using (Window w = Window.Start())
