@@ -924,9 +924,9 @@ namespace DRAREREN
             }
             catch (Exception e1)
             {
-                // Rethrows from a click handler with the full exception text as the message, so
-                // the failure reaches the application's unhandled-exception path.
-                throw new Exception(e1.ToString());
+                // A user without administrative rights may not open the key: the failure is shown,
+                // as the other handlers show theirs, and the program goes on.
+                MessageBox.Show(e1.Message);
             }
             finally
             {
