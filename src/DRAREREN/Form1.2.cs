@@ -286,16 +286,16 @@ namespace DRAREREN
 
                 // An index counts as present only when the "segments" file exists. PathLucene is
                 // concatenated directly, so it must end with a path separator.
-                if (System.IO.Directory.Exists(PathLucene))
-                    if (System.IO.File.Exists(PathLucene + "segments"))
+                if (System.IO.Directory.Exists(PathLucene) && System.IO.File.Exists(PathLucene + "segments"))
                     {
                         #region 本地
 
+                        Lucene.Net.Search.IndexSearcher searcher = null;
                         try
                         {
                             DateTime dt1 = DateTime.Now;
 
-                            Lucene.Net.Search.IndexSearcher searcher = new Lucene.Net.Search.IndexSearcher(PathLucene);
+                            searcher = new Lucene.Net.Search.IndexSearcher(PathLucene);
                             Lucene.Net.Analysis.Analyzer analyzer = new Lucene.Net.Analysis.Standard.StandardAnalyzer();
                             Lucene.Net.Search.Hits hits = null;
                             string[] sst=txtQuery.Text.Split(' ');
@@ -342,7 +342,7 @@ namespace DRAREREN
                             {
                                 // Item 0 is always this summary line, which the double-click
                                 // handler relies on to skip it.
-                                listBox1.Items.Add("搜索到" + hits.Length().ToString() + "个代码,共用时：" + ts.Milliseconds.ToString() + "毫秒, 双击可打开文件所在目录.");
+                                listBox1.Items.Add("搜索到" + hits.Length().ToString() + "个代码,共用时：" + ((int)ts.TotalMilliseconds).ToString() + "毫秒, 双击可打开文件所在目录.");
                                 if (hits.Length() > 100) listBox1.Items.Add("如您觉得搜索结果太多，可增加过滤项比如：class -> class -lucene 即可减少搜索结果.");
 
                                 // Every hit is listed; there is no cap even past the 100-hit hint.
@@ -362,11 +362,16 @@ namespace DRAREREN
                             searcher.Close();
                         }
                         catch (Exception exc)
-                        { MessageBox.Show(exc.Message); }
+                        {
+                            // A query the parser rejects lands here: the index files are let go.
+                            if (searcher != null) searcher.Close();
+                            MessageBox.Show(exc.Message);
+                        }
                         #endregion
                     }
                     else
                     {
+                        listBox1.Items.Clear();
                         listBox1.Items.Add("没有代码供您搜索,苦丁茶还没有搜集任何代码呢，请稍候...");
                         return;
                     }
@@ -846,9 +851,9 @@ namespace DRAREREN
                     int yyG = rand.Next() % 48;
                     int zzB = rand.Next() % 48;
 
-                    g.DrawString(LicenseString, new Font("Arial", 9), new SolidBrush(Color.FromArgb(255 - zzB, 
-                                                                                                               255 - xxR, 
-                                                                                                               255 - yyG)), xx - 60, yy + Tp - 20);
+                    using (Font font = new Font("Arial", 9))
+                    using (SolidBrush brush = new SolidBrush(Color.FromArgb(255 - zzB, 255 - xxR, 255 - yyG)))
+                        g.DrawString(LicenseString, font, brush, xx - 60, yy + Tp - 20);
                 }
 
                 g.DrawRectangle(new Pen(Color.Gray, 1), 0, 0, grfFlow.Width - 1, grfFlow.Height - 1);
@@ -857,8 +862,12 @@ namespace DRAREREN
                 // Shifts by -rect.X so the leftmost panel lands at the left margin even when the
                 // layout starts at a negative x.
                 cfdia.Paint(g, Lf + -rect.X, Tp);
-                
+                g.Dispose();
+
+                // The picture drawn before is let go once the new one is shown.
+                Image before = grfFlow.Image;
                 grfFlow.Image = bitmap;
+                if (before != null) before.Dispose();
 
                 // Kept so "zoom all" can restore the rendered size.
                 OriginalSize.Width = bitmap.Width;
@@ -875,7 +884,9 @@ namespace DRAREREN
             saveFileDialog1.Filter = ST;
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                grfFlow.Image.Save(saveFileDialog1.FileName);
+                // The picture is written in the format its file name's extension names, PNG else.
+                string ext = Path.GetExtension(saveFileDialog1.FileName).ToLower();
+                grfFlow.Image.Save(saveFileDialog1.FileName, ext == ".gif" ? ImageFormat.Gif : ext == ".jpg" ? ImageFormat.Jpeg : ext == ".bmp" ? ImageFormat.Bmp : ImageFormat.Png);
             }
         }
 
