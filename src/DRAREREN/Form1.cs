@@ -29,7 +29,7 @@ namespace DRAREREN
         private FileSystemWatcher[] watchers;
         private Create_Class class_creator = new Create_Class();
         private bool Hidden;
-        private int SourceLength;
+        private string SourceText = "";
         private int SlideIndex;
         private Size OriginalSize;
 
@@ -277,11 +277,11 @@ namespace DRAREREN
                     str = "";
                 }
             }
-            // A new clipboard value is detected only by a change in length. New text of the same
-            // length as the last one is ignored, and whitespace-only text is treated as empty.
-            if (str != "" && str.Length != SourceLength)
+            // A new clipboard value is any text other than the last one taken; whitespace-only
+            // text is treated as empty.
+            if (str != "" && str != SourceText)
             {
-                SourceLength = str.Length;
+                SourceText = str;
                 txtSource.Text = str;
                 if (tabControl1.SelectedIndex == 4)
                 {
@@ -1052,13 +1052,14 @@ namespace DRAREREN
             {
                 if (MessageBox.Show("您确定要删除选中的提醒事务吗？", "删除提示", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
                 {
-                    string evt=vwTimer.SelectedItems[0].SubItems[2].Text.ToString();
-                    vwTimer.Items.Remove(vwTimer.SelectedItems[0]);
+                    ListViewItem row = vwTimer.SelectedItems[0];
+                    string evt=row.SubItems[2].Text.ToString();
+                    vwTimer.Items.Remove(row);
                     for (int i = 0; i < Timers.Count; i++)
                     {
-                        // Removes the first reminder whose event text matches, which is not
-                        // necessarily the selected row when texts repeat.
-                        if (Timers[i].Event == evt)
+                        // Removes the first reminder with the selected row's time, kind and event
+                        // text, so of two with the same text the one selected goes.
+                        if (Timers[i].Event == evt && Timers[i].Mode == row.SubItems[1].Text && Timers[i].Start.ToString("yyyy-MM-dd HH:mm") == row.Text)
                         {
                             Timers.Remove(Timers[i]);
                             break;
