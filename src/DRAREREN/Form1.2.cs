@@ -286,16 +286,16 @@ namespace DRAREREN
 
                 // An index counts as present only when the "segments" file exists. PathLucene is
                 // concatenated directly, so it must end with a path separator.
-                if (System.IO.Directory.Exists(PathLucene))
-                    if (System.IO.File.Exists(PathLucene + "segments"))
+                if (System.IO.Directory.Exists(PathLucene) && System.IO.File.Exists(PathLucene + "segments"))
                     {
                         #region 本地
 
+                        Lucene.Net.Search.IndexSearcher searcher = null;
                         try
                         {
                             DateTime dt1 = DateTime.Now;
 
-                            Lucene.Net.Search.IndexSearcher searcher = new Lucene.Net.Search.IndexSearcher(PathLucene);
+                            searcher = new Lucene.Net.Search.IndexSearcher(PathLucene);
                             Lucene.Net.Analysis.Analyzer analyzer = new Lucene.Net.Analysis.Standard.StandardAnalyzer();
                             Lucene.Net.Search.Hits hits = null;
                             string[] sst=txtQuery.Text.Split(' ');
@@ -342,7 +342,7 @@ namespace DRAREREN
                             {
                                 // Item 0 is always this summary line, which the double-click
                                 // handler relies on to skip it.
-                                listBox1.Items.Add("搜索到" + hits.Length().ToString() + "个代码,共用时：" + ts.Milliseconds.ToString() + "毫秒, 双击可打开文件所在目录.");
+                                listBox1.Items.Add("搜索到" + hits.Length().ToString() + "个代码,共用时：" + ((int)ts.TotalMilliseconds).ToString() + "毫秒, 双击可打开文件所在目录.");
                                 if (hits.Length() > 100) listBox1.Items.Add("如您觉得搜索结果太多，可增加过滤项比如：class -> class -lucene 即可减少搜索结果.");
 
                                 // Every hit is listed; there is no cap even past the 100-hit hint.
@@ -362,11 +362,16 @@ namespace DRAREREN
                             searcher.Close();
                         }
                         catch (Exception exc)
-                        { MessageBox.Show(exc.Message); }
+                        {
+                            // A query the parser rejects lands here: the index files are let go.
+                            if (searcher != null) searcher.Close();
+                            MessageBox.Show(exc.Message);
+                        }
                         #endregion
                     }
                     else
                     {
+                        listBox1.Items.Clear();
                         listBox1.Items.Add("没有代码供您搜索,苦丁茶还没有搜集任何代码呢，请稍候...");
                         return;
                     }
@@ -472,18 +477,20 @@ namespace DRAREREN
         {
             if (dumpFiles.Count == 0) return;
 
+            Lucene.Net.Index.IndexWriter writer = null;
+            string F = null;
             try
             {
                 Lucene.Net.Analysis.Analyzer analyzer = new Lucene.Net.Analysis.Standard.StandardAnalyzer();
                 bool create = true;
                 // A new index is created only when none exists; otherwise documents are appended.
                 if (System.IO.File.Exists(PathLucene + "segments")) create = false;
-                Lucene.Net.Index.IndexWriter writer = new Lucene.Net.Index.IndexWriter(PathLucene, analyzer, create);
+                writer = new Lucene.Net.Index.IndexWriter(PathLucene, analyzer, create);
 
                 int count = 0;
                 while (count < 100 && dumpFiles.Count > 0)
                 {
-                    string F = dumpFiles.Pop();
+                    F = dumpFiles.Pop();
                     if(System.IO.File.Exists(F))
                     if (luceneFiles[F] == null)
                     {
@@ -507,20 +514,30 @@ namespace DRAREREN
                 if (count > 0) IndexFileLuceneSave();
             }
             catch (Exception exc)
-            { MessageBox.Show(exc.Message); }
+            {
+                // A file that cannot be read ends the batch: the writer is still closed, so the
+                // index keeps what was added and its lock is free for the next batch, and the file
+                // is taken off the crawled list, so the next crawl of its folder queues it again.
+                if (writer != null) try { writer.Close(); } catch { }
+                if (F != null && luceneFiles[F] == null) { indexFiles.Remove(F); IndexFileSave(); }
+                IndexFileLuceneSave();
+                MessageBox.Show(exc.Message);
+            }
         }
 
         /// <summary>
         /// Scans one directory level. It queues subdirectories for later ticks and queues new files
-        /// with allowed extensions. Returns false for a missing or empty directory so the caller
-        /// moves on to the next path.
+        /// with allowed extensions. Returns false for a missing, empty or unreadable directory so
+        /// the caller moves on to the next path.
         /// </summary>
         private bool IndexCatalog(string path)
         {
             if (!(System.IO.Directory.Exists(path))) return false;
 
             System.IO.DirectoryInfo dir = new System.IO.DirectoryInfo(path);
-            int count = dir.GetDirectories().Length + dir.GetFiles("*.*").Length;
+            int count = 0;
+            try { count = dir.GetDirectories().Length + dir.GetFiles("*.*").Length; }
+            catch (UnauthorizedAccessException) { }
             if (count == 0) return false;
 
             foreach (System.IO.DirectoryInfo D in dir.GetDirectories())
@@ -834,9 +851,9 @@ namespace DRAREREN
                     int yyG = rand.Next() % 48;
                     int zzB = rand.Next() % 48;
 
-                    g.DrawString(LicenseString, new Font("Arial", 9), new SolidBrush(Color.FromArgb(255 - zzB, 
-                                                                                                               255 - xxR, 
-                                                                                                               255 - yyG)), xx - 60, yy + Tp - 20);
+                    using (Font font = new Font("Arial", 9))
+                    using (SolidBrush brush = new SolidBrush(Color.FromArgb(255 - zzB, 255 - xxR, 255 - yyG)))
+                        g.DrawString(LicenseString, font, brush, xx - 60, yy + Tp - 20);
                 }
 
                 g.DrawRectangle(new Pen(Color.Gray, 1), 0, 0, grfFlow.Width - 1, grfFlow.Height - 1);
@@ -845,8 +862,12 @@ namespace DRAREREN
                 // Shifts by -rect.X so the leftmost panel lands at the left margin even when the
                 // layout starts at a negative x.
                 cfdia.Paint(g, Lf + -rect.X, Tp);
-                
+                g.Dispose();
+
+                // The picture drawn before is let go once the new one is shown.
+                Image before = grfFlow.Image;
                 grfFlow.Image = bitmap;
+                if (before != null) before.Dispose();
 
                 // Kept so "zoom all" can restore the rendered size.
                 OriginalSize.Width = bitmap.Width;
@@ -863,7 +884,9 @@ namespace DRAREREN
             saveFileDialog1.Filter = ST;
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                grfFlow.Image.Save(saveFileDialog1.FileName);
+                // The picture is written in the format its file name's extension names, PNG else.
+                string ext = Path.GetExtension(saveFileDialog1.FileName).ToLower();
+                grfFlow.Image.Save(saveFileDialog1.FileName, ext == ".gif" ? ImageFormat.Gif : ext == ".jpg" ? ImageFormat.Jpeg : ext == ".bmp" ? ImageFormat.Bmp : ImageFormat.Png);
             }
         }
 
@@ -912,9 +935,9 @@ namespace DRAREREN
             }
             catch (Exception e1)
             {
-                // Rethrows from a click handler with the full exception text as the message, so
-                // the failure reaches the application's unhandled-exception path.
-                throw new Exception(e1.ToString());
+                // A user without administrative rights may not open the key: the failure is shown,
+                // as the other handlers show theirs, and the program goes on.
+                MessageBox.Show(e1.Message);
             }
             finally
             {

@@ -29,7 +29,7 @@ namespace DRAREREN
         private FileSystemWatcher[] watchers;
         private Create_Class class_creator = new Create_Class();
         private bool Hidden;
-        private int SourceLength;
+        private string SourceText = "";
         private int SlideIndex;
         private Size OriginalSize;
 
@@ -277,11 +277,11 @@ namespace DRAREREN
                     str = "";
                 }
             }
-            // A new clipboard value is detected only by a change in length. New text of the same
-            // length as the last one is ignored, and whitespace-only text is treated as empty.
-            if (str != "" && str.Length != SourceLength)
+            // A new clipboard value is any text other than the last one taken; whitespace-only
+            // text is treated as empty.
+            if (str != "" && str != SourceText)
             {
-                SourceLength = str.Length;
+                SourceText = str;
                 txtSource.Text = str;
                 if (tabControl1.SelectedIndex == 4)
                 {
@@ -380,6 +380,9 @@ namespace DRAREREN
                     }
                     watchers[index] = new FileSystemWatcher();
                     watchers[index].Path = driverInfo.ToUpper();
+                    // Events are raised on the window's thread, which also saves, lists and clears
+                    // the log buffers.
+                    watchers[index].SynchronizingObject = this;
                     watchers[index].IncludeSubdirectories = true;
                     watchers[index].EnableRaisingEvents = true;
                     watchers[index].Filter = "*.*";
@@ -462,8 +465,8 @@ namespace DRAREREN
         }
 
         /// <summary>
-        /// These handlers run on FileSystemWatcher threads and append to both builders. logInfos is
-        /// flushed to disk, and logDump feeds the on-screen list.
+        /// These handlers run on the window's thread (the watchers' SynchronizingObject) and append
+        /// to both builders. logInfos is flushed to disk, and logDump feeds the on-screen list.
         /// </summary>
         private void fswWatcher_Created(object sender, FileSystemEventArgs e)
         {
@@ -502,6 +505,9 @@ namespace DRAREREN
         {
             if (logDump.ToString() != "")
             {
+                // The list is laid out once, after the rows are in; Mono lays it out again at
+                // every row added, which takes minutes for 500 rows.
+                this.vwLogs.BeginUpdate();
                 this.vwLogs.Items.Clear();
                 // Lines are split on '\n' only, so each one keeps its trailing '\r'. Blank lines
                 // are skipped, and the newest 500 are listed first.
@@ -526,6 +532,7 @@ namespace DRAREREN
                         break;
                     }
                 }
+                this.vwLogs.EndUpdate();
             }
         }
 
@@ -586,10 +593,9 @@ namespace DRAREREN
                         {
                             StringBuilder log = new StringBuilder();
                             int j = 0;
-                            // Lines are read from the end backward, so the rewritten file holds
-                            // the kept entries in reverse order. Forward readers such as
-                            // btSearch_Click then meet the newest entries first.
-                            for (int i = logFiles.Length - 1; i >= 0; i--)
+                            // The last 10000 lines are kept in their order, oldest first, so new
+                            // entries are appended after the newest kept one.
+                            for (int i = logFiles.Length - 10000; i < logFiles.Length; i++)
                             {
                                 log.AppendLine(logFiles[i]);
                                 j++;
@@ -643,6 +649,8 @@ namespace DRAREREN
             string monitorFile = PathConfig + "/Monitor.config";
             if (File.Exists(monitorFile))
             {
+                // Laid out once, after the rows are in, as in fswShow.
+                this.vwLogs.BeginUpdate();
                 this.vwLogs.Items.Clear();
                 try
                 {
@@ -677,6 +685,7 @@ namespace DRAREREN
                 {
                     MessageBox.Show(exp.Message);
                 }
+                this.vwLogs.EndUpdate();
                 if (this.vwLogs.Items.Count == 0)
                 {
                     MessageBox.Show("查询失败，没有结果!");
@@ -1043,13 +1052,14 @@ namespace DRAREREN
             {
                 if (MessageBox.Show("您确定要删除选中的提醒事务吗？", "删除提示", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
                 {
-                    string evt=vwTimer.SelectedItems[0].SubItems[2].Text.ToString();
-                    vwTimer.Items.Remove(vwTimer.SelectedItems[0]);
+                    ListViewItem row = vwTimer.SelectedItems[0];
+                    string evt=row.SubItems[2].Text.ToString();
+                    vwTimer.Items.Remove(row);
                     for (int i = 0; i < Timers.Count; i++)
                     {
-                        // Removes the first reminder whose event text matches, which is not
-                        // necessarily the selected row when texts repeat.
-                        if (Timers[i].Event == evt)
+                        // Removes the first reminder with the selected row's time, kind and event
+                        // text, so of two with the same text the one selected goes.
+                        if (Timers[i].Event == evt && Timers[i].Mode == row.SubItems[1].Text && Timers[i].Start.ToString("yyyy-MM-dd HH:mm") == row.Text)
                         {
                             Timers.Remove(Timers[i]);
                             break;
