@@ -75,11 +75,13 @@ namespace DRAREREN.Tests
         }
 
         // The explorer the program calls, on PATH as the start command puts the stand-in there; it
-        // writes the arguments it was given to the file whose path this returns.
+        // writes the arguments it was given to the file whose path this returns. It lies outside the
+        // disk, so the file monitor logs none of it.
         public static string ExplorerSpy()
         {
-            string bin = Path.Combine(Disk, "bin"), args = Path.Combine(Disk, "args");
+            string bin = Path.Combine(Path.GetTempPath(), "drareren-spy"), args = Path.Combine(bin, "args");
             Directory.CreateDirectory(bin);
+            System.IO.File.Delete(args);
             System.IO.File.WriteAllText(Path.Combine(bin, "explorer.exe"), "#!/bin/sh\necho \"$*\" > " + args + "\n");
             System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "explorer.exe")).WaitForExit();
             Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
