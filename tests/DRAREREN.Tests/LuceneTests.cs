@@ -6,7 +6,7 @@ using Xunit;
 
 namespace DRAREREN.Tests
 {
-    // The calls are those of Form1.2.cs: IndexMaker and button2_Click.
+    // The calls are those of Form1.TransferSearchFlow.cs: IndexMaker and button2_Click.
     public class LuceneTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
