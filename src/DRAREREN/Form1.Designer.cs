@@ -226,7 +226,7 @@ namespace DRAREREN
             this.tmMonitor = new System.Windows.Forms.Timer(this.components);
             this.tmFlow = new System.Windows.Forms.Timer(this.components);
             this.tmShow = new System.Windows.Forms.Timer(this.components);
-            this.tmLecene = new System.Windows.Forms.Timer(this.components);
+            this.tmLucene = new System.Windows.Forms.Timer(this.components);
             this.tmHistory = new System.Windows.Forms.Timer(this.components);
             this.tmDemo = new System.Windows.Forms.Timer(this.components);
             this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
@@ -2170,12 +2170,12 @@ namespace DRAREREN
             // tmForm
             // 
             this.tmForm.Interval = 50;
-            this.tmForm.Tick += new System.EventHandler(this.timer1_Tick);
+            this.tmForm.Tick += new System.EventHandler(this.tmForm_Tick);
             // 
             // tmMonitor
             // 
             this.tmMonitor.Interval = 60000;
-            this.tmMonitor.Tick += new System.EventHandler(this.timer2_Tick);
+            this.tmMonitor.Tick += new System.EventHandler(this.tmMonitor_Tick);
             // 
             // tmFlow
             // 
@@ -2189,11 +2189,11 @@ namespace DRAREREN
             this.tmShow.Interval = 1000;
             this.tmShow.Tick += new System.EventHandler(this.tmShow_Tick);
             // 
-            // tmLecene
+            // tmLucene
             // 
-            this.tmLecene.Enabled = true;
-            this.tmLecene.Interval = 2000;
-            this.tmLecene.Tick += new System.EventHandler(this.tmLecene_Tick);
+            this.tmLucene.Enabled = true;
+            this.tmLucene.Interval = 2000;
+            this.tmLucene.Tick += new System.EventHandler(this.tmLucene_Tick);
             // 
             // tmHistory
             // 
@@ -2492,7 +2492,7 @@ namespace DRAREREN
         private System.Windows.Forms.Timer tmMonitor;
         private System.Windows.Forms.Timer tmFlow;
         private System.Windows.Forms.Timer tmShow;
-        private System.Windows.Forms.Timer tmLecene;
+        private System.Windows.Forms.Timer tmLucene;
         private System.Windows.Forms.Timer tmHistory;
         private System.Windows.Forms.Timer tmDemo;
         private System.Windows.Forms.OpenFileDialog openFileDialog1;

@@ -454,7 +454,7 @@ namespace DRAREREN
                                     // The extension is lowercased with "*." turned into ".",
                                     // matching FileInfo.Extension. A repeated extension makes Add
                                     // throw, and the catch then skips every line after it.
-                                    indexExtions.Add(ext, ext);
+                                    indexExtensions.Add(ext, ext);
                                 }
                 }
                 catch (Exception exc)
@@ -464,7 +464,7 @@ namespace DRAREREN
         private bool IndexFileExtOk(string ext)
         {
             // A missing key reads as null, so an unknown extension is rejected.
-            if (indexExtions[ext] != null) return true;
+            if (indexExtensions[ext] != null) return true;
             return false;
         }
 
@@ -692,7 +692,7 @@ namespace DRAREREN
                 { MessageBox.Show(exc.Message); }
         }
 
-        private void tmLecene_Tick(object sender, EventArgs e)
+        private void tmLucene_Tick(object sender, EventArgs e)
         {
             // Each tick does either crawling or indexing, chosen at random, so both progress
             // without one tick doing both.

@@ -21,7 +21,7 @@ namespace DRAREREN
         private string PathLucene = "";
         private string LicenseString = "示范工作室 NO-LICENSE CODINGRAPZH";
         private Encoding encoder;
-        private Hashtable indexFiles, luceneFiles, indexPaths, indexExtions;
+        private Hashtable indexFiles, luceneFiles, indexPaths, indexExtensions;
         private Stack<string> dumpFiles, dumpPaths;
         private StringBuilder logInfos, logDump;
         private List<Timer_Event> Timers;
@@ -66,7 +66,7 @@ namespace DRAREREN
             dumpFiles = new Stack<string>();
             indexPaths = new Hashtable();
             dumpPaths = new Stack<string>();
-            indexExtions = new Hashtable();
+            indexExtensions = new Hashtable();
             logInfos = new StringBuilder();
             logDump = new StringBuilder();
             Timers = new List<Timer_Event>();
@@ -237,7 +237,7 @@ namespace DRAREREN
         /// Each tick slides the form a third of the remaining distance toward the right edge, until
         /// it is 18 pixels from it. The form is then docked borderless and marked hidden.
         /// </summary>
-        private void timer1_Tick(object sender, EventArgs e)
+        private void tmForm_Tick(object sender, EventArgs e)
         {
             if (Form.ActiveForm != null)
             {
@@ -418,7 +418,7 @@ namespace DRAREREN
         /// Setting\*.config writes out of the log. Matching is case-insensitive because the path is
         /// lowered first.
         /// </summary>
-        private bool fswWatchwe_Skip(string path)
+        private bool fswWatcher_Skip(string path)
         {
             path = path.ToLower();
             if (path.Contains(@"\windows\"))
@@ -470,7 +470,7 @@ namespace DRAREREN
         /// </summary>
         private void fswWatcher_Created(object sender, FileSystemEventArgs e)
         {
-            if (fswWatchwe_Skip(e.FullPath))
+            if (fswWatcher_Skip(e.FullPath))
             {
                 return;
             }
@@ -481,7 +481,7 @@ namespace DRAREREN
 
         private void fswWatcher_Renamed(object sender, RenamedEventArgs e)
         {
-            if (fswWatchwe_Skip(e.FullPath))
+            if (fswWatcher_Skip(e.FullPath))
             {
                 return;
             }
@@ -492,7 +492,7 @@ namespace DRAREREN
 
         private void fswWatcher_Deleted(object sender, FileSystemEventArgs e)
         {
-            if (fswWatchwe_Skip(e.FullPath))
+            if (fswWatcher_Skip(e.FullPath))
             {
                 return;
             }
@@ -574,7 +574,7 @@ namespace DRAREREN
             }
         }
 
-        private void timer2_Tick(object sender, EventArgs e)
+        private void tmMonitor_Tick(object sender, EventArgs e)
         {
             string monitorFile = PathConfig + "/Monitor.config";
             // Pending entries are flushed to the file before it is read, so a trim also counts

@@ -311,7 +311,7 @@ namespace DRAREREN.Tests
                 File.WriteAllText(Path.Combine(Window.Disk, "sub", "gamma.txt"), "windows cat", GB2312);
             }))
             {
-                w.Get<System.Windows.Forms.Timer>("tmLecene").Interval = 100;
+                w.Get<System.Windows.Forms.Timer>("tmLucene").Interval = 100;
                 Label status = w.Get<Label>("lbLucene");
                 Assert.True(w.Until(() => status.Text.EndsWith("3文件(3可搜索)"), 30000), status.Text);
 
@@ -353,7 +353,7 @@ namespace DRAREREN.Tests
                 Process.Start("chmod", "000 " + locked + " " + closed).WaitForExit();
             }))
             {
-                w.Get<System.Windows.Forms.Timer>("tmLecene").Interval = 100;
+                w.Get<System.Windows.Forms.Timer>("tmLucene").Interval = 100;
                 Label status = w.Get<Label>("lbLucene");
                 Stack<string> folders = w.Get<Stack<string>>("dumpPaths");
                 Window.AsUser(true);
@@ -374,7 +374,7 @@ namespace DRAREREN.Tests
             // given the rights, the next start takes in the file and the folder's file
             using (Window w = Window.Start(true, () => Process.Start("chmod", "755 " + locked + " " + closed).WaitForExit()))
             {
-                w.Get<System.Windows.Forms.Timer>("tmLecene").Interval = 100;
+                w.Get<System.Windows.Forms.Timer>("tmLucene").Interval = 100;
                 Label status = w.Get<Label>("lbLucene");
                 Assert.True(w.Until(() => status.Text.EndsWith("3文件(3可搜索)"), 20000), status.Text);
             }
