@@ -157,21 +157,21 @@ namespace DRAREREN
                             }
                         case "c#":
                             {
-                                SQLEntity SP = new SQLEntity();
-                                SP.Execute(SourceString());
-                                return SP.ToString();
+                                SQLEntity entity = new SQLEntity();
+                                entity.Execute(SourceString());
+                                return entity.ToString();
                             }
                         case "vb.net":
                             {
-                                SQLPage SP = new SQLPage();
-                                SP.Execute(SourceString());
-                                return SP.ToVB();
+                                SQLPage page = new SQLPage();
+                                page.Execute(SourceString());
+                                return page.ToVB();
                             }
                         case "aspx":
                             {
-                                SQLPage SP = new SQLPage();
-                                SP.Execute(SourceString());
-                                return SP.ToString();
+                                SQLPage page = new SQLPage();
+                                page.Execute(SourceString());
+                                return page.ToString();
                             }
                     }
                 }
@@ -191,19 +191,17 @@ namespace DRAREREN
                     {
                         HtmlFetcher HF = new HtmlFetcher();
                         HF.Execute(SourceString());
-                        #region XXX
-                        StringBuilder xx = new StringBuilder(); 
-                        xx.AppendLine("标题:" + HF.cTitle);
-                        xx.AppendLine("文本:");
-                        xx.AppendLine(HF.cMemo);
-                        xx.AppendLine("链接:");
-                        System.Collections.ArrayList _Links = HF.Links;
-                        for (int i = 0; i < _Links.Count; i++)
+                        StringBuilder text = new StringBuilder(); 
+                        text.AppendLine("标题:" + HF.cTitle);
+                        text.AppendLine("文本:");
+                        text.AppendLine(HF.cMemo);
+                        text.AppendLine("链接:");
+                        System.Collections.ArrayList links = HF.Links;
+                        for (int i = 0; i < links.Count; i++)
                         {
-                            xx.AppendLine((string)_Links[i]);
+                            text.AppendLine((string)links[i]);
                         }
-                        return xx.ToString();
-                        #endregion
+                        return text.ToString();
                     }
                 
             }
@@ -795,15 +793,15 @@ namespace DRAREREN
 
                 if (filter == "c#")
                 {
-                    CSharp_CodeFlow PCF = new CSharp_CodeFlow();
-                    src = PCF.RemoveMarks(src);
-                    src = PCF.RemoveStrings(src);
-                    src = PCF.Publish(src);
+                    CSharp_CodeFlow CCF = new CSharp_CodeFlow();
+                    src = CCF.RemoveMarks(src);
+                    src = CCF.RemoveStrings(src);
+                    src = CCF.Publish(src);
                     txtResult.Text = src;
-                    string build = PCF.BlocksBuilding(src);
-                    tvu = PCF.Blocks2Treeview(build);
-                    PCF.BlocksConstruct(src, tvu);
-                    BLOCKS = PCF.Blocks;
+                    string build = CCF.BlocksBuilding(src);
+                    tvu = CCF.Blocks2Treeview(build);
+                    CCF.BlocksConstruct(src, tvu);
+                    BLOCKS = CCF.Blocks;
                 }
 
                 timerpswd.Password = LicenseString;
@@ -840,20 +838,20 @@ namespace DRAREREN
 
                 for (int i = 0; i < cnt; i++)
                 {
-                    int xx = rand.Next() % grfFlow.Width;
+                    int x = rand.Next() % grfFlow.Width;
                     // The height minus 40 must be positive for the modulo. Because the height is
                     // at least the diagram height plus 60, that holds.
-                    int yy = rand.Next() % (grfFlow.Height-Tp-20);
+                    int y = rand.Next() % (grfFlow.Height-Tp-20);
 
                     // Each channel is between 208 and 255, which keeps the watermark pale behind
                     // the diagram.
-                    int xxR = rand.Next() % 48;
-                    int yyG = rand.Next() % 48;
-                    int zzB = rand.Next() % 48;
+                    int green = rand.Next() % 48;
+                    int blue = rand.Next() % 48;
+                    int red = rand.Next() % 48;
 
                     using (Font font = new Font("Arial", 9))
-                    using (SolidBrush brush = new SolidBrush(Color.FromArgb(255 - zzB, 255 - xxR, 255 - yyG)))
-                        g.DrawString(LicenseString, font, brush, xx - 60, yy + Tp - 20);
+                    using (SolidBrush brush = new SolidBrush(Color.FromArgb(255 - red, 255 - green, 255 - blue)))
+                        g.DrawString(LicenseString, font, brush, x - 60, y + Tp - 20);
                 }
 
                 g.DrawRectangle(new Pen(Color.Gray, 1), 0, 0, grfFlow.Width - 1, grfFlow.Height - 1);
