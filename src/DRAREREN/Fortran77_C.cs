@@ -244,7 +244,7 @@ namespace DRAREREN
         }
 
         /// <summary>
-        /// Records or updates a variable from "NAME dims" text. isnew is true when the name is
+        /// Records or updates a variable from "NAME dims" text. stored is true when the name is
         /// already stored, so only a new entry is added. For "A 0:9,5" the bounds become [0,9] and
         /// [0,5].
         /// </summary>
@@ -255,10 +255,10 @@ namespace DRAREREN
 
             varName = lcols[0];
             VarsInfo var = (VarsInfo)hashOfvars[varName];
-            bool isnew = true;
+            bool stored = true;
             if (var == null)
             {
-                isnew = false;
+                stored = false;
                 var = new VarsInfo();
                 var.Name = varName;
             }
@@ -294,7 +294,7 @@ namespace DRAREREN
                     }
                 }
             }
-            if (!isnew)
+            if (!stored)
                 hashOfvars.Add(var.Name, var);
         }
 
@@ -1348,7 +1348,6 @@ namespace DRAREREN
             {
                 CodeInfo source = this.CodeBuffer[i];
                 string[] rs = source.Buffer.Split(new char[] { '\r', '\n' });
-                int j = 0;
                 foreach (string item in rs)
                 {
                     if (item.Trim() != "")
@@ -1361,7 +1360,6 @@ namespace DRAREREN
                         target.Goto = source.Goto;
                         tmpCodeBuffer[totalLines] = target;
                         totalLines++;
-                        j++;
                     }
                 }
             }
@@ -1517,14 +1515,14 @@ namespace DRAREREN
                 if (cinfo.Buffer.Length < 6)
                     continue;
 
-                int namenum = cinfo.Buffer.IndexOf("GOTO ");
-                if (namenum >= 0)
+                int gotoAt = cinfo.Buffer.IndexOf("GOTO ");
+                if (gotoAt >= 0)
                 {
                     // Only a GOTO followed by digits alone, and the ";" that LINES_ARRAY added, is
                     // considered; anything else after the label stops the match.
-                    if (cinfo.Buffer.Substring(namenum + 5).TrimEnd(';') == this.PureNumber(cinfo.Buffer.Substring(namenum + 5).TrimEnd(';')))
+                    if (cinfo.Buffer.Substring(gotoAt + 5).TrimEnd(';') == this.PureNumber(cinfo.Buffer.Substring(gotoAt + 5).TrimEnd(';')))
                     {
-                        int gotonum = int.Parse(cinfo.Buffer.Substring(namenum + 5).Replace(";", ""));
+                        int gotonum = int.Parse(cinfo.Buffer.Substring(gotoAt + 5).Replace(";", ""));
                         for (int upr = currentLine - 1; upr > 0; upr--)
                         {
                             if (this.CodeBuffer[upr].Buffer.StartsWith("for("))
