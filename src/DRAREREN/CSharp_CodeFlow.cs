@@ -198,7 +198,6 @@ namespace DRAREREN
         {
             string[] tokens = src.Split(' ');
             StringBuilder rslt = new StringBuilder();
-            int i = 0;
             foreach (string t in tokens)
             {
                 string lwr = t.ToLower();
@@ -215,7 +214,6 @@ namespace DRAREREN
                         rslt.Append(t + " ");
                     }
                 }
-                i++;
             }
             return rslt.ToString();
         }
@@ -415,13 +413,13 @@ namespace DRAREREN
         private int _Line_StackSpace(Stack<CSharp_LineBlock> stack)
         {
             int len = 0;
-            System.Collections.IEnumerator arr = (System.Collections.IEnumerator)stack.GetEnumerator();
+            System.Collections.IEnumerator arr = stack.GetEnumerator();
             while (arr.MoveNext())
             {
                 CSharp_LineBlock o = (CSharp_LineBlock)arr.Current;
-                // Style values of 210 and above mark control statements; only these add one indent
-                // level, plain lines on the stack add none.
-                if ((int)o.Style >= 210) // control statement
+                // Styles from IF on mark control statements; only these add one indent level,
+                // plain lines on the stack add none.
+                if (o.Style >= CSharp_LineStyle.IF) // control statement
                 {
                     len++;
                 }
@@ -515,7 +513,7 @@ namespace DRAREREN
                     if (stack.Count > 0)
                     {
                         CSharp_LineBlock opeek = stack.Peek();
-                        if ((int)opeek.Style >= 210) // control statement
+                        if (opeek.Style >= CSharp_LineStyle.IF) // control statement
                         {
                             opeek.LinesFollowed = 0;
                             // A "{" after a control header takes the header's indent, not one
@@ -575,7 +573,7 @@ namespace DRAREREN
                 // publish
                 xResult.AppendLine(_Line_SpaceIt(stackSpaces) + line);
 
-                if ((int)xLine.Style >= 210) // control statement
+                if (xLine.Style >= CSharp_LineStyle.IF) // control statement
                 {
                     stack.Push(xLine);
                 }
@@ -906,10 +904,6 @@ namespace DRAREREN
                         if (ptr.Level == offspace)
                         {
                             currentnode = ptr.Parent;
-                            // Collapses to "ASSIGN" only when the line above has the same line
-                            // number minus one, so an unbraced body line directly after if, else
-                            // if, else, for, foreach or while marks that header as closed after one
-                            // statement.
                             break;
                         }
                         ptr = ptr.Parent;

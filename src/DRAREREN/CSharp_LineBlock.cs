@@ -3,7 +3,7 @@ using System;
 namespace DRAREREN
 {
     /// <summary>
-    /// C#语句的类型. 210以上为控制语句(CSharp_CodeFlow以 (int)Style >= 210 判断).
+    /// C#语句的类型. 从IF(210)起为控制语句(CSharp_CodeFlow以 Style >= IF 判断).
     /// </summary>
     public enum CSharp_LineStyle
     {

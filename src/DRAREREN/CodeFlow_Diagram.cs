@@ -206,7 +206,7 @@ namespace DRAREREN
 			int l = -2;
 			for(int i = 0;i < _Entity.Count; i ++)
 			{
-				CodeFlow_Entity cE = (CodeFlow_Entity)_Entity[i];
+				CodeFlow_Entity cE = _Entity[i];
 				if(x >= cE.X && x <= cE.X+cE.Width && y >= cE.Y && y <= cE.Y+cE.Height && cE.Level >= l)
 				{
 					l = cE.Level;

@@ -138,7 +138,7 @@ namespace DRAREREN
                     word = Line_TokenAdd(ref dest, word);
                     // A quoted run keeps a backslash and the character after it as a pair, so an
                     // escaped quote does not end the run. An unterminated quote runs to the end of
-                    // the line and is still added at 885.
+                    // the line and is still added after the loop.
                     word = src[i].ToString();
                     quoter = src[i];
                     i++;

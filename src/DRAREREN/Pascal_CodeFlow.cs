@@ -511,7 +511,7 @@ namespace DRAREREN
 							Pascal_LineBlock top;
 							while(stack.Count > 0)
 							{
-								top = (Pascal_LineBlock)stack.Peek();
+								top = stack.Peek();
 								if(top.Style != Pascal_LineStyle.TRY)
 								{
 									stack.Pop();
@@ -546,7 +546,7 @@ namespace DRAREREN
 							Pascal_LineBlock top;
 							while(stack.Count > 0)
 							{
-								top = (Pascal_LineBlock)stack.Peek();
+								top = stack.Peek();
 								if(top.Style != Pascal_LineStyle.SWITCH)
 								{
 									stack.Pop();
@@ -564,7 +564,7 @@ namespace DRAREREN
 							bool b = false;
 							while(stack.Count > 0)
 							{
-								top = (Pascal_LineBlock)stack.Peek();
+								top = stack.Peek();
 								if(top.Style >= Pascal_LineStyle.BEGIN)
 								{
 									if(top.Style == Pascal_LineStyle.REPEAT)
@@ -594,7 +594,7 @@ namespace DRAREREN
 							Pascal_LineBlock top;
 							while(stack.Count > 0)
 							{
-								top = (Pascal_LineBlock)stack.Peek();
+								top = stack.Peek();
 								if(top.Style == Pascal_LineStyle.BEGIN)
 								{
 									stack.Pop();
@@ -622,7 +622,7 @@ namespace DRAREREN
 							Pascal_LineBlock top;
 							while(stack.Count > 0)
 							{
-								top = (Pascal_LineBlock)stack.Peek();
+								top = stack.Peek();
 								if(top.Style == Pascal_LineStyle.BEGIN)
 								{
 									break;
@@ -673,7 +673,7 @@ namespace DRAREREN
 								{
 									while(stack.Count > 0)
 									{
-										Pascal_LineBlock lnk = (Pascal_LineBlock)stack.Peek();
+										Pascal_LineBlock lnk = stack.Peek();
 										if(lnk.LinesFollowed != 1)
 										{
 											break;
