@@ -6,10 +6,9 @@ namespace DRAREREN {
   public class SQLPage:SQLTable {
     public SQLPage() : base() {
     }
-    public string ToString() {
+    public override string ToString() {
       int i;
       SQLField f;
-      string result;
       StringBuilder s=new StringBuilder();
       if(Name=="") {
         return "没有定义数据库表！";
@@ -44,7 +43,7 @@ namespace DRAREREN {
       s.AppendLine("   // 读取提交数据");
       for(i=0;i<Count;i++) {
         if(Fields[i].Operated=="true") {
-          f=(SQLField)Fields[i];
+          f=Fields[i];
           // 数字和日期字段空着提交时不转换
           s.AppendLine("   if(Request.Form[\""+Fields[i].Name+"\"] != null"+(f.IsString||f.IsText ? "" : " && Request.Form[\""+Fields[i].Name+"\"] != \"\"")+") {");
           if(f.IsDigital) {
@@ -104,14 +103,12 @@ namespace DRAREREN {
       s.AppendLine("</center>");
       s.AppendLine("</body>");
       s.AppendLine("</html>");
-      result=s.ToString();
-      return result;
+      return s.ToString();
     }
 
     public string ToVB() {
       int i;
       SQLField f;
-      string result;
       StringBuilder s=new StringBuilder();
       if(Name=="") {
         return "没有定义数据库表！";
@@ -149,7 +146,7 @@ namespace DRAREREN {
       s.AppendLine("   ' 读取提交数据");
       for(i=0;i<Count;i++) {
         if(Fields[i].Operated=="true") {
-          f=(SQLField)Fields[i];
+          f=Fields[i];
           s.AppendLine("   If(Request.Form(\""+Fields[i].Name+"\") <> \"\") Then");
           if(f.IsDigital) {
             s.AppendLine("      entity."+Fields[i].Name+" = CInt(Request.Form(\""+Fields[i].Name+"\"))");
@@ -211,8 +208,7 @@ namespace DRAREREN {
       s.AppendLine("</center>");
       s.AppendLine("</body>");
       s.AppendLine("</html>");
-      result=s.ToString();
-      return result;
+      return s.ToString();
     }
   }
 }

@@ -53,7 +53,7 @@ namespace Lucene.Net.Search
 			{
 				idx = System.Math.Min(idx, cidx);
 			}
-			pre = searchTerm.Text().Substring(0, (idx) - (0));
+			pre = searchTerm.Text().Substring(0, idx);
 			
 			preLen = pre.Length;
 			text = text.Substring(preLen);
