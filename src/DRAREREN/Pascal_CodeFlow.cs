@@ -117,6 +117,10 @@ namespace DRAREREN
 		/// </summary>
 		private ArrayList			_validLines;
 		private List<CodeFlow_Block>	_blockInfos;
+		/// <summary>
+		/// The begin, case and try blocks open at the current word, innermost on top.
+		/// </summary>
+		private Stack<string>		_openBlocks			=	new Stack<string>();
 		
 		private string[]			_SourceLines;
 		/* constructor */
@@ -278,6 +282,14 @@ namespace DRAREREN
 				string w = s.ToLower();
 				if (w.Length > 0)
 				{
+					if (w == "begin" || w == "case" || w == "try")
+					{
+						_openBlocks.Push(w);
+					}
+					if (w.TrimEnd(';', '.') == "end" && _openBlocks.Count > 0)
+					{
+						_openBlocks.Pop();
+					}
 					if (_Keywords_Pascal.Contains("," + w + ","))
 					{
 						if (w != "of" && w != "do" && w != "then")
@@ -306,7 +318,9 @@ namespace DRAREREN
 							str.AppendLine("");
 						}
 					}
-					else if(s.EndsWith(":"))
+					// A word ending in ":" is a case label only directly inside a case ... of; in a
+					// parameter list, a var section or a result type the colon names a type.
+					else if(s.EndsWith(":") && _openBlocks.Count > 0 && _openBlocks.Peek() == "case")
 					{
 						str.AppendLine("");
 						str.AppendLine("case "+s);

@@ -82,6 +82,19 @@ namespace DRAREREN.Tests
         }
 
         [Fact]
+        public void PascalTypedParametersAndVarSectionAreNoCaseLabels()
+        {
+            List<CodeFlow_Block> blocks;
+            Rectangle rect;
+            Draw("pascal", "procedure TForm1.Button1Click(Sender: TObject);\nvar\n  i, total: integer;\nbegin\n" +
+                "  total := 0;\n  for i := 1 to 10 do\n    total := total + i;\n  if total > 50 then\n" +
+                "    ShowMessage('big')\n  else\n    ShowMessage('small');\nend;\n", out blocks, out rect);
+
+            Assert.True(rect.Width > 0 && rect.Height > 0);
+            Assert.DoesNotContain(blocks, b => b.Name == "CASE");
+        }
+
+        [Fact]
         public void FindByMouseGivesInnermostBlockOrPanel()
         {
             List<CodeFlow_Block> blocks;
